@@ -1,0 +1,7 @@
+namespace BrasaTra.Helper
+{
+    public enum TabBarStatut { Patients, Lieux, Motifs };
+    public class TabBarStatus
+    {
+    }
+}

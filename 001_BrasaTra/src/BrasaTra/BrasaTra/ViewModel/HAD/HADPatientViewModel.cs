@@ -1,0 +1,78 @@
+using System;
+using System.Collections.Generic;
+
+using System.Runtime.CompilerServices;
+using Xamarin.Forms;
+
+using System.Windows;
+using System.Collections.ObjectModel;
+using BrasaTra.Service.Concrete;
+using BrasaTra.View.Pages.HAD;
+using BrasaTra.BusinessEntity.BusinessObject;
+using BrasaTra.BusinessEntity.Utilities;
+using BrasaTra.ViewModel.Base;
+using BrasaTra.Utilities;
+using BrasaTra.View.Athena;
+using BrasaTra.View.Components;
+using BrasaTra.Converter;
+using BrasaTra.Service;
+using BrasaTra.ListElement;
+using BrasaTra.Helper;
+using GalaSoft.MvvmLight.Messaging;
+using BrasaTra.Message;
+using Syncfusion.SfChart.XForms;
+using BrasaTra.ViewModel.Composant;
+using BrasaTra.View.Popup;
+
+namespace BrasaTra.ViewModel.HAD
+{
+    public class HADPatientViewModel : PatientViewModel
+    {
+        #region Parameters
+        HADService service;
+        
+        ObservableCollection<LinkElement> _linkSource;
+
+        public ObservableCollection<LinkElement> LinkSource
+        {
+            get { return _linkSource; }
+            set { _linkSource = value; OnPropertyChanged("LinkSource"); }
+        }
+        #endregion
+        //METHODES
+        #region Constructor
+        public HADPatientViewModel() : base("HAD")
+        {
+            try
+            {
+                service = new HADService();
+                List<QUIClasseAge> listQuiClasseAge = service.GetClasseAge();
+                ConvertQUIClasseAgePieChartElement(listQuiClasseAge);
+
+                ChapoVM.UniteCompte = UniteCompteEnum.PATIENT_DISTINCT;
+
+                ToggleButton.Parent = AccordionVM;
+                ToggleButton.Image2 = StaticStyle.JourneeButton;
+                ToggleButton.LabelOff = "Répartition du nombre de journées (en %)";
+
+                GetLinkList();
+
+            }
+            catch (Exception ex)
+            {
+                ErrorLogger.ErrorLogg(ex);
+            }
+        }
+
+        void GetLinkList()
+        {
+            LinkSource = new ObservableCollection<LinkElement>();
+
+            LinkSource.Add(new LinkElement() { LinkLabel = "Consulter MCO", ColorLabel = ColorsUtilities.GetColor(ColorTheme.Orange), Page = typeof(HADPage), LinkImageSource = ImageSource.FromResource("BrasaTra.Image.Icons.fleches.up-arrow.png") });
+            LinkSource.Add(new LinkElement() { LinkLabel = "Consulter SSR", ColorLabel = ColorsUtilities.GetColor(ColorTheme.Vert), Page = typeof(HADPage), LinkImageSource = ImageSource.FromResource("BrasaTra.Image.Icons.fleches.up-arrow.png") });
+            LinkSource.Add(new LinkElement() { LinkLabel = "Consulter PSYCHIATRIE", ColorLabel = ColorsUtilities.GetColor(ColorTheme.Turquoise), Page = typeof(HADPage), LinkImageSource = ImageSource.FromResource("BrasaTra.Image.Icons.fleches.up-arrow.png") });
+
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,33 @@
+using System.Collections.Generic;
+using BrasaTra.Service.Concrete;
+using BrasaTra.View.Pages.MCO;
+using BrasaTra.ViewModel.Base;
+using BrasaTra.ViewModel.Composant;
+using GalaSoft.MvvmLight.Views;
+using Xamarin.Forms;
+using BrasaTra.BusinessEntity.BusinessObject;
+using BrasaTra.BusinessEntity.DTO.DrillDown;
+using BrasaTra.BusinessEntity.Utilities;
+using BrasaTra.Helper;
+using GalaSoft.MvvmLight.Command;
+
+namespace BrasaTra.ViewModel.MCO
+{
+    public class MCOPatientViewModel : PatientViewModel
+    {
+        private MCOService Service;
+
+        public MCOPatientViewModel()
+            : base("MCO")
+        {
+            this.Service = new MCOService();
+
+            // Getting the list of QUIClasseAge objects to convert into pie chart elements
+            List<QUIClasseAge> quiRepProtectLibList = Service.GetClasseAge();
+
+            ConvertQUIClasseAgePieChartElement(quiRepProtectLibList);
+
+            ChapoVM.UniteCompte = UniteCompteEnum.PatientMilliers;
+        }
+    }
+}

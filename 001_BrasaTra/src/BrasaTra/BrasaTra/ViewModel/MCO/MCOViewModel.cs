@@ -1,0 +1,106 @@
+using System.Collections.Generic;
+using BrasaTra.Service.Concrete;
+using BrasaTra.View.Pages;
+using BrasaTra.View.Pages.Information;
+using BrasaTra.ViewModel.Base;
+using BrasaTra.ViewModel.Composant;
+using GalaSoft.MvvmLight.Command;
+using GalaSoft.MvvmLight.Views;
+using Log;
+using Xamarin.Forms;
+using BrasaTra.BusinessEntity.BusinessObject;
+using System.Collections.Concurrent;
+using BrasaTra.Helper;
+using BrasaTra.BusinessEntity.Utilities;
+
+namespace BrasaTra.ViewModel.MCO
+{
+    public class MCOViewModel : ActivitePageViewModel
+    {
+        #region Properties
+
+        /// <summary>
+        /// Partie lieu
+        /// </summary>
+        private MCOLieuViewModel _mCOLieuVM;
+
+        public MCOLieuViewModel MCOLieuVM
+        {
+            get { return _mCOLieuVM; }
+            set
+            {
+                _mCOLieuVM = value;
+                OnPropertyChanged("MCOLieuVM");
+            }
+        }
+
+        /// <summary>
+        /// Partie patients
+        /// </summary>
+        private MCOPatientViewModel _mCOPatientVM;
+
+        public MCOPatientViewModel MCOPatientVM
+        {
+            get { return _mCOPatientVM; }
+            set
+            {
+                _mCOPatientVM = value;
+                OnPropertyChanged("MCOPatientVM");
+            }
+        }
+
+        /// <summary>
+        /// Partie motifs
+        /// </summary>
+        private MCOMotifViewModel _mCOMotifVM;
+
+        public MCOMotifViewModel MCOMotifVM
+        {
+            get { return _mCOMotifVM; }
+            set
+            {
+                _mCOMotifVM = value;
+                OnPropertyChanged("MCOMotifVM");
+            }
+        }
+
+        #endregion Properties
+
+        #region CTOR
+
+        public MCOViewModel()
+        {
+            try
+            {
+                TitrePage = "MCO - Année 2018";
+
+                //Nombres sur lesquels va s'afficher les toggle button
+                Dictionary<UniteCompteEnum, string> numbers = new Dictionary<UniteCompteEnum, string>();
+                numbers.Add(UniteCompteEnum.Unitaire, "1 922");
+                numbers.Add(UniteCompteEnum.PatientMilliers, "12 millions");
+                numbers.Add(UniteCompteEnum.SejourPassageMillions, "18,5 millions");
+                numbers.Add(UniteCompteEnum.JourneeMillions, "12,9 millions");
+                numbers.Add(UniteCompteEnum.EtablissementMilliers, "280");
+                numbers.Add(UniteCompteEnum.PraticienSalarieAutorisePrelevementMilliers, "597 000");
+
+
+                MCOLieuVM = App.Locator.MCOLieu;
+                MCOPatientVM = App.Locator.MCOPatient;
+                MCOMotifVM = App.Locator.MCOMotif;
+
+                MCOLieuVM.ChapoVM.ChapoValue = numbers;
+                MCOPatientVM.ChapoVM.ChapoValue = numbers;
+                MCOMotifVM.ChapoVM.ChapoValue = numbers;
+
+
+                GoToPage("Patients");
+            }
+            catch (System.Exception e)
+            {
+                ErrorLogger.ErrorLogg(e);
+            }
+        }
+
+        #endregion CTOR
+    }
+}

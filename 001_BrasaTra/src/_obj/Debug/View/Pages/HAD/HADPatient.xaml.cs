@@ -1,0 +1,34 @@
+using System;
+using BrasaTra.ListElement;
+using BrasaTra.Service;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace BrasaTra.View.Pages.HAD
+{
+	public partial class HADPatient : ScrollView
+	{
+		public HADPatient ()
+		{
+            try
+            {
+                InitializeComponent();
+                Toggle.SetBinding(Composant.ToggleButton.ButtonProperty, "ToggleButton");
+            }
+            catch (Exception e)
+            {
+                ErrorLogger.ErrorLogg(e);
+            }
+		}
+
+        private void GoToPage(object sender, SelectedItemChangedEventArgs e)
+        {
+            var element = e.SelectedItem as LinkElement;
+
+            if (element.Page == typeof(HADPage))
+            {
+                Navigation.PushAsync(new HADPage());
+            }
+        }
+    }
+}

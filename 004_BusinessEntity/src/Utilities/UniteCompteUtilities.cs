@@ -1,0 +1,6 @@
+namespace BrasaTra.BusinessEntity.Utilities
+{
+    public class UniteCompteUtilities
+    {
+    }
+}
