@@ -1,5 +1,7 @@
 namespace BrasaTra.BusinessEntity.Utilities
 {
+    using CsvHelper;
+    using CsvHelper.Configuration;
     using CsvHelper.TypeConversion;
     using System;
 
@@ -96,7 +98,7 @@ namespace BrasaTra.BusinessEntity.Utilities
             return true;
         }
 
-        public object ConvertFromString(TypeConverterOptions options, string text)
+        public object ConvertFromString(string text, IReaderRow row, MemberMapData memberMapData)
         {
             switch (text)
             {
@@ -145,7 +147,7 @@ namespace BrasaTra.BusinessEntity.Utilities
             }
         }
 
-        public string ConvertToString(TypeConverterOptions options, object value)
+        public string ConvertToString(object value, IWriterRow row, MemberMapData memberMapData)
         {
             return string.Empty;
         }

@@ -1,5 +1,7 @@
 namespace BrasaTra.BusinessEntity.Utilities
 {
+    using CsvHelper;
+    using CsvHelper.Configuration;
     using CsvHelper.TypeConversion;
     using System;
     using Xamarin.Forms;
@@ -62,7 +64,7 @@ namespace BrasaTra.BusinessEntity.Utilities
             return true;
         }
 
-        public object ConvertFromString(TypeConverterOptions options, string text)
+        public object ConvertFromString(string text, IReaderRow row, MemberMapData memberMapData)
         {
             switch (text)
             {
@@ -86,7 +88,7 @@ namespace BrasaTra.BusinessEntity.Utilities
             }
         }
 
-        public string ConvertToString(TypeConverterOptions options, object value)
+        public string ConvertToString(object value, IWriterRow row, MemberMapData memberMapData)
         {
             return string.Empty;
         }

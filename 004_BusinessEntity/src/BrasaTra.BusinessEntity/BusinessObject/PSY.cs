@@ -14,7 +14,7 @@ namespace BrasaTra.BusinessEntity.BusinessObject
         public BaseValueStructure PartJournees { get; set; }
     }
 
-    public sealed class QUOIIKMap : CsvClassMap<QUOIIK>
+    public sealed class QUOIIKMap : ClassMap<QUOIIK>
     {
         public QUOIIKMap()
         {
@@ -55,7 +55,7 @@ namespace BrasaTra.BusinessEntity.BusinessObject
         public BaseValueStructure PartActivites { get; set; }
     }
 
-    public sealed class QUOIMPPMap : CsvClassMap<QUOIMPP>
+    public sealed class QUOIMPPMap : ClassMap<QUOIMPP>
     {
         public QUOIMPPMap()
         {
@@ -73,7 +73,7 @@ namespace BrasaTra.BusinessEntity.BusinessObject
         public BaseValueStructure NbrMoyen { get; set; }
     }
 
-    public sealed class QUOISeanceMap : CsvClassMap<QUOISeance>
+    public sealed class QUOISeanceMap : ClassMap<QUOISeance>
     {
         public QUOISeanceMap()
         {
@@ -91,7 +91,7 @@ namespace BrasaTra.BusinessEntity.BusinessObject
         public BaseValueStructure NbrSejoursJournees { get; set; }
     }
 
-    public sealed class QUOIHospitalisationMap : CsvClassMap<QUOIHospitalisation>
+    public sealed class QUOIHospitalisationMap : ClassMap<QUOIHospitalisation>
     {
         public QUOIHospitalisationMap()
         {
@@ -110,7 +110,7 @@ namespace BrasaTra.BusinessEntity.BusinessObject
         public BaseValueStructure PartSejours { get; set; }
     }
 
-    public sealed class QUOIRacinesMap : CsvClassMap<QUOIRacines>
+    public sealed class QUOIRacinesMap : ClassMap<QUOIRacines>
     {
         public QUOIRacinesMap()
         {
@@ -131,7 +131,7 @@ namespace BrasaTra.BusinessEntity.BusinessObject
         public BaseValueStructure PartJournees { get; set; }
     }
 
-    public sealed class QUOIRacinesHMap : CsvClassMap<QUOIRacinesH>
+    public sealed class QUOIRacinesHMap : ClassMap<QUOIRacinesH>
     {
         public QUOIRacinesHMap()
         {

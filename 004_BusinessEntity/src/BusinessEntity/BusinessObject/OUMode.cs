@@ -8,7 +8,7 @@ namespace BrasaTra.BusinessEntity.BusinessObject
         public BaseValueStructure PartSejours { get; set; }
     }
 
-    public sealed class OUModeMap : CsvClassMap<OUMode>
+    public sealed class OUModeMap : ClassMap<OUMode>
     {
         public OUModeMap()
         {

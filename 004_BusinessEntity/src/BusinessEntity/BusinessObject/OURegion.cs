@@ -12,7 +12,7 @@ namespace BrasaTra.BusinessEntity.BusinessObject
         public int Zone { get; set; }
     }
 
-    public sealed class OURegionMap : CsvClassMap<OURegion>
+    public sealed class OURegionMap : ClassMap<OURegion>
     {
         public OURegionMap()
         {

@@ -9,7 +9,7 @@ namespace BrasaTra.BusinessEntity.BusinessObject
         public BaseValueStructure NbrPatients { get; set; }
         public BaseValueStructure NbrJournees { get; set; }
     }
-    public sealed class OUSecteurFinancementMap : CsvClassMap<OUSecteurFinancement>
+    public sealed class OUSecteurFinancementMap : ClassMap<OUSecteurFinancement>
     {
         public OUSecteurFinancementMap()
         {

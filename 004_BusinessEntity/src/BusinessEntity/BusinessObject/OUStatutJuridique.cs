@@ -10,7 +10,7 @@ namespace BrasaTra.BusinessEntity.BusinessObject
         public BaseValueStructure NbrSejourJournees { get; set; }
 
     }
-    public sealed class OUStatutJuridiqueMap : CsvClassMap<OUStatutJuridique>
+    public sealed class OUStatutJuridiqueMap : ClassMap<OUStatutJuridique>
     {
         public OUStatutJuridiqueMap()
         {

@@ -12,7 +12,7 @@ namespace BrasaTra.BusinessEntity.BusinessObject
         public BaseValueStructure PartPatients { get; set; }
     }
 
-    public sealed class QUIClasseAgeMap : CsvClassMap<QUIClasseAge>
+    public sealed class QUIClasseAgeMap : ClassMap<QUIClasseAge>
     {
         public QUIClasseAgeMap()
         {

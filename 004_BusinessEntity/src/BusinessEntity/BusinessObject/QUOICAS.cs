@@ -9,7 +9,7 @@ namespace BrasaTra.BusinessEntity.BusinessObject
         public BaseValueStructure PartSejours { get; set; }
     }
 
-    public sealed class QUOICASMap : CsvClassMap<QUOICAS>
+    public sealed class QUOICASMap : ClassMap<QUOICAS>
     {
         public QUOICASMap()
         {

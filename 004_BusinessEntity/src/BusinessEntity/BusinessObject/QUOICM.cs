@@ -10,7 +10,7 @@ namespace BrasaTra.BusinessEntity.BusinessObject
         public BaseValueStructure PartJournees { get; set; }
     }
 
-    public sealed class QUOICMMap : CsvClassMap<QUOICM>
+    public sealed class QUOICMMap : ClassMap<QUOICM>
     {
         public QUOICMMap()
         {

@@ -10,7 +10,7 @@ namespace BrasaTra.BusinessEntity.BusinessObject
         public BaseValueStructure PartActivites { get; set; }
 
     }
-    public sealed class QUOIDiagMap : CsvClassMap<QUOIDiag>
+    public sealed class QUOIDiagMap : ClassMap<QUOIDiag>
     {
         public QUOIDiagMap()
         {

@@ -10,7 +10,7 @@ namespace BrasaTra.BusinessEntity.BusinessObject
         public BaseValueStructure PartSejours { get; set; }
 
     }
-    public sealed class QUOIDoAcMap : CsvClassMap<QUOIDoAc>
+    public sealed class QUOIDoAcMap : ClassMap<QUOIDoAc>
     {
         public QUOIDoAcMap()
         {

@@ -1,5 +1,7 @@
 namespace BrasaTra.Utilities
 {
+    using CsvHelper;
+    using CsvHelper.Configuration;
     using CsvHelper.TypeConversion;
     using System;
     using Xamarin.Forms;
@@ -77,7 +79,7 @@ namespace BrasaTra.Utilities
             return true;
         }
 
-        public object ConvertFromString(TypeConverterOptions options, string text)
+        public object ConvertFromString(string text, IReaderRow row, MemberMapData memberMapData)
         {
             return ConvertFromString(text);
         }
@@ -115,7 +117,7 @@ namespace BrasaTra.Utilities
             }
         }
 
-        public string ConvertToString(TypeConverterOptions options, object value)
+        public string ConvertToString(object value, IWriterRow row, MemberMapData memberMapData)
         {
             return string.Empty;
         }

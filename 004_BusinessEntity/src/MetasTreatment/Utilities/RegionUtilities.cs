@@ -1,5 +1,7 @@
 namespace BrasaTra.Utilities
 {
+    using CsvHelper;
+    using CsvHelper.Configuration;
     using CsvHelper.TypeConversion;
     using BusinessEntity.BusinessObject;
     using System;
@@ -159,7 +161,7 @@ namespace BrasaTra.Utilities
             return true;
         }
 
-        public object ConvertFromString(TypeConverterOptions options, string text)
+        public object ConvertFromString(string text, IReaderRow row, MemberMapData memberMapData)
         {
             try
             {
@@ -255,7 +257,7 @@ namespace BrasaTra.Utilities
             }
         }
 
-        public string ConvertToString(TypeConverterOptions options, object value)
+        public string ConvertToString(object value, IWriterRow row, MemberMapData memberMapData)
         {
             return string.Empty;
         }

@@ -52,17 +52,17 @@ namespace BrasaTra.Service.Concrete
             if (ListOURegion==null)
             {
                 ListOURegion= new List<OURegion>();
-                ListOURegion.Add(new OURegion{Region=RegionEnum.Occitanie
+                ListOURegion.Add(new OURegion{Region=RegionEnum.LRMP
 	,TauxBrut=new BaseValueStructure{Courant=120}
 	,TauxStandardise=new BaseValueStructure{Courant=182.8}
 	,NbrSejourJourneesPatientsActes=new BaseValueStructure{Courant=3082000}
 });
-                ListOURegion.Add(new OURegion { Region = RegionEnum.NouvelleAquitaine,
+                ListOURegion.Add(new OURegion { Region = RegionEnum.ALPC,
 	TauxBrut = new BaseValueStructure { Courant = 103 },
 	TauxStandardise = new BaseValueStructure { Courant = 188.01 },
 	NbrSejourJourneesPatientsActes = new BaseValueStructure { Courant = 601000 }
 });
-                ListOURegion.Add(new OURegion { Region = RegionEnum.LoireCenval,
+                ListOURegion.Add(new OURegion { Region = RegionEnum.CVdeL,
 	TauxBrut = new BaseValueStructure { Courant = 187.33
 },
 	TauxStandardise = new BaseValueStructure { Courant = 191.24
@@ -70,7 +70,7 @@ namespace BrasaTra.Service.Concrete
 	NbrSejourJourneesPatientsActes = new BaseValueStructure { Courant = 737000
 }
 });
-                ListOURegion.Add(new OURegion { Region = RegionEnum.ProvenceAlpesCoteAzur,
+                ListOURegion.Add(new OURegion { Region = RegionEnum.PACA,
 	TauxBrut = new BaseValueStructure { Courant = 186.52 },
 	TauxStandardise = new BaseValueStructure { Courant = 188.19 },
 	NbrSejourJourneesPatientsActes = new BaseValueStructure { Courant = 860000 }
@@ -80,19 +80,19 @@ namespace BrasaTra.Service.Concrete
 	TauxStandardise = new BaseValueStructure { Courant = 179.01 },
 	NbrSejourJourneesPatientsActes = new BaseValueStructure { Courant = 1661000 }
 });
-                ListOURegion.Add(new OURegion { Region = RegionEnum.AuvergneRhoneAlpes,
+                ListOURegion.Add(new OURegion { Region = RegionEnum.ARA,
 	TauxBrut = new BaseValueStructure { Courant = 185.91 },
 	TauxStandardise = new BaseValueStructure { Courant = 181.31 },
 	NbrSejourJourneesPatientsActes = new BaseValueStructure { Courant = 1522000
 }
 });
-                ListOURegion.Add(new OURegion { Region = RegionEnum.Nord,
+                ListOURegion.Add(new OURegion { Region = RegionEnum.NPdeCP,
 	TauxBrut = new BaseValueStructure { Courant = 191.53 },
 	TauxStandardise = new BaseValueStructure { Courant = 184.53 },
 	NbrSejourJourneesPatientsActes = new BaseValueStructure { Courant = 965000
 }
 });
-                ListOURegion.Add(new OURegion { Region = RegionEnum.Grand_est,
+                ListOURegion.Add(new OURegion { Region = RegionEnum.ACAL,
 	TauxBrut = new BaseValueStructure { Courant = 202.86
 },
 	TauxStandardise = new BaseValueStructure { Courant = 208.54
@@ -100,7 +100,7 @@ namespace BrasaTra.Service.Concrete
 	NbrSejourJourneesPatientsActes = new BaseValueStructure { Courant = 917000
 }
 });
-                ListOURegion.Add(new OURegion { Region = RegionEnum.BretagneAlpesCoteAzur,
+                ListOURegion.Add(new OURegion { Region = RegionEnum.Bretagne,
 	TauxBrut = new BaseValueStructure { Courant = 191.29
 },
 	TauxStandardise = new BaseValueStructure { Courant = 191.75
@@ -108,7 +108,7 @@ namespace BrasaTra.Service.Concrete
 	NbrSejourJourneesPatientsActes = new BaseValueStructure { Courant = 1637000
 }
 });
-                ListOURegion.Add(new OURegion { Region = RegionEnum.BourgogneFrancheComte,
+                ListOURegion.Add(new OURegion { Region = RegionEnum.BFC,
 	TauxBrut = new BaseValueStructure { Courant = 185.16
 },
 	TauxStandardise = new BaseValueStructure { Courant = 188.61
@@ -116,7 +116,7 @@ namespace BrasaTra.Service.Concrete
 	NbrSejourJourneesPatientsActes = new BaseValueStructure { Courant = 1557000
 }
 });
-                ListOURegion.Add(new OURegion { Region = RegionEnum.Plu,
+                ListOURegion.Add(new OURegion { Region = RegionEnum.PdeL,
 	TauxBrut = new BaseValueStructure { Courant = 180.71
 },
 	TauxStandardise = new BaseValueStructure { Courant = 179.72
@@ -124,7 +124,7 @@ namespace BrasaTra.Service.Concrete
 	NbrSejourJourneesPatientsActes = new BaseValueStructure { Courant = 2020000
 }
 });
-                ListOURegion.Add(new OURegion { Region = RegionEnum.HautsdeFrance,
+                ListOURegion.Add(new OURegion { Region = RegionEnum.NPdeCP,
 	TauxBrut = new BaseValueStructure { Courant = 188.53
 },
 	TauxStandardise = new BaseValueStructure { Courant = 188.09
@@ -132,7 +132,7 @@ namespace BrasaTra.Service.Concrete
 	NbrSejourJourneesPatientsActes = new BaseValueStructure { Courant = 1503000
 }
 });
-                ListOURegion.Add(new OURegion { Region = RegionEnum.CorseUni,
+                ListOURegion.Add(new OURegion { Region = RegionEnum.Corse,
 	TauxBrut = new BaseValueStructure { Courant = 183.15
 },
 	TauxStandardise = new BaseValueStructure { Courant = 180.14
@@ -140,7 +140,7 @@ namespace BrasaTra.Service.Concrete
 	NbrSejourJourneesPatientsActes = new BaseValueStructure { Courant = 81000
 }
 });
-                ListOURegion.Add(new OURegion { Region = RegionEnum.GuadeloupeUnitarire,
+                ListOURegion.Add(new OURegion { Region = RegionEnum.Guadeloupe,
 	TauxBrut = new BaseValueStructure { Courant = 194.19
 },
 	TauxStandardise = new BaseValueStructure { Courant = 186.11
@@ -156,7 +156,7 @@ namespace BrasaTra.Service.Concrete
 	NbrSejourJourneesPatientsActes = new BaseValueStructure { Courant = 72000
 }
 });
-                ListOURegion.Add(new OURegion { Region = RegionEnum.Monatee,
+                ListOURegion.Add(new OURegion { Region = RegionEnum.Martinique,
 	TauxBrut = new BaseValueStructure { Courant = 157.1
 },
 	TauxStandardise = new BaseValueStructure { Courant = 160.34
@@ -164,7 +164,7 @@ namespace BrasaTra.Service.Concrete
 	NbrSejourJourneesPatientsActes = new BaseValueStructure { Courant = 78000
 }
 });
-                ListOURegion.Add(new OURegion { Region = RegionEnum.LaReunion,
+                ListOURegion.Add(new OURegion { Region = RegionEnum.Reunion,
 	TauxBrut = new BaseValueStructure { Courant = 129.79
 },
 	TauxStandardise = new BaseValueStructure { Courant = 157.99

@@ -1,5 +1,4 @@
 using BrasaTra.BusinessEntity.BusinessObject;
-using BrasaTra.BusinessEntity.Collection;
 using BrasaTra.Service.Concrete;
 using System.Collections.Generic;
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using BrasaTra.BusinessEntity.BusinessObject;
-using BrasaTra.BusinessEntity.Collection;
 using BrasaTra.Service.Interface;
 using BrasaTra.Utilities;
 using BrasaTra.Service.Helper;

@@ -17,7 +17,7 @@ namespace BrasaTra.BusinessEntity.BusinessObject
     }
 
 
-    public sealed class BaseValueStructureMap : CsvClassMap<BaseValueStructure>
+    public sealed class BaseValueStructureMap : ClassMap<BaseValueStructure>
     {
         public BaseValueStructureMap()
         {

@@ -26,10 +26,10 @@ namespace BrasaTra.Service.Helper
 
                 string tmpString = string.Empty;
                 _csv.TryGetField<string>(PrecPrefix, out tmpString);
-                myTmp.Courant = Double.TryParse(tmpString.Replace(" ", ""), NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out tmpDouble) ? tmpDouble : -1;
+                myTmp.Courant = Double.TryParse(tmpString.Replace(" ", ""), NumberStyles.AllowThousands | NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out tmpDouble) ? tmpDouble : -1;
 
                 _csv.TryGetField<string>(CurrPrefix, out tmpString);
-                myTmp.Prec = Double.TryParse(tmpString.Replace(" ", ""), NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out tmpDoubleCurrent) ? tmpDoubleCurrent : -1;
+                myTmp.Prec = Double.TryParse(tmpString.Replace(" ", ""), NumberStyles.AllowThousands | NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out tmpDoubleCurrent) ? tmpDoubleCurrent : -1;
                 return myTmp;
             }
             catch (Exception ex)
@@ -312,7 +312,7 @@ namespace BrasaTra.Service.Helper
                     List<IKClasseAgeStruct> IKPrec = new List<IKClasseAgeStruct>();
                     for (int i = 1; i < 10; i += 2)
                     {
-                        string fourchette = csv.FieldHeaders[i].Replace("Courant", "");
+                        string fourchette = csv.Context.HeaderRecord[i].Replace("Courant", "");
                         double Courant;
                         double Prec;
                         

@@ -12,12 +12,17 @@ namespace BrasaTra.Service.Helper
 {
     public static class CsvFileReader
     {
+        static CsvFileReader()
+        {
+            Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
+        }
+
         public static Stream GetEmbeddedResourceStream(string resourceFileName)
         {
             return typeof(CsvFileReader).GetTypeInfo().Assembly.GetManifestResourceStream(resourceFileName);
         }
 
-        public static ObservableCollection<T> GetList<T, U>(string _path) where U : CsvClassMap
+        public static ObservableCollection<T> GetList<T, U>(string _path) where U : ClassMap
         {
             try
             {
@@ -50,7 +55,7 @@ namespace BrasaTra.Service.Helper
                 Stream myStream = GetEmbeddedResourceStream(_path);
                 if (myStream != null)
                 {
-                    return new CsvReader(new StreamReader(myStream, Encoding.GetEncoding("windows-1252")))
+                    var csv = new CsvReader(new StreamReader(myStream, Encoding.GetEncoding("windows-1252")))
                     {
                         Configuration =
                         {
@@ -58,6 +63,9 @@ namespace BrasaTra.Service.Helper
                             CultureInfo = CultureInfo.InvariantCulture
                         }
                     };
+                    csv.Read();
+                    csv.ReadHeader();
+                    return csv;
                 }
                 throw new Exception(string.Format("stream can not be null \n path : {0}", _path));
             }
