@@ -23,7 +23,7 @@ namespace Xamarin.Forms
         /// <summary>The children the element holds, in order (for the host that shows the screen).</summary>
         public virtual IEnumerable<Element> LogicalChildren => Enumerable.Empty<Element>();
 
-        internal void Adopt(Element child)
+        protected internal void Adopt(Element child)
         {
             if (child == null)
             {
@@ -49,7 +49,7 @@ namespace Xamarin.Forms
         readonly Element _owner;
         readonly List<T> _items = new List<T>();
 
-        internal ElementCollection(Element owner)
+        public ElementCollection(Element owner)
         {
             _owner = owner;
         }

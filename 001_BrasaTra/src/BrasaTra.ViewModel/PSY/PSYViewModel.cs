@@ -2,10 +2,8 @@ using BrasaTra.BusinessEntity.BusinessObject;
 using BrasaTra.BusinessEntity.Utilities;
 using BrasaTra.Helper;
 using BrasaTra.ListElement;
-using BrasaTra.ListElement.ListMCO;
 using BrasaTra.Service;
 using BrasaTra.View.Pages;
-using BrasaTra.View.UserControls;
 using BrasaTra.ViewModel.Base;
 using BrasaTra.ViewModel.Composant;
 using GalaSoft.MvvmLight.Command;
@@ -36,16 +34,16 @@ namespace BrasaTra.ViewModel.PSY
             Dictionary<UniteCompteEnum, string> list = new Dictionary<UniteCompteEnum, string>();
             list.Add(UniteCompteEnum.Etablissement, "552");
             list.Add(UniteCompteEnum.Patient, "424 000");
-            list.Add(UniteCompteEnum.JourneeHospit, "24,3 millions");
-            list.Add(UniteCompteEnum.ActeAmbu, "21,1 millions");
-            list.Add(UniteCompteEnum.PatientAmbu, "2,1 millions");
-            list.Add(UniteCompteEnum.EtablissementCRA, "266");
-            list.Add(UniteCompteEnum.EtablissementHResJ, "74");
-            list.Add(UniteCompteEnum.EtablissementUHTCD, "331");
+            list.Add(UniteCompteEnum.Journee, "24,3 millions");
+            list.Add(UniteCompteEnum.Acte, "21,1 millions");
+            list.Add(UniteCompteEnum.Patient_PSYMotifAmbu, "2,1 millions");
+            list.Add(UniteCompteEnum.PSYLieuxRegionAmbu, "266");
+            list.Add(UniteCompteEnum.PSYLieuxRegionTPartiel, "74");
+            list.Add(UniteCompteEnum.PSYLieuxRegionTPlein, "331");
             PSYLieuVM.ChapoVM.ChapoValue = list;
             PSYPatientVM.ChapoVM.ChapoValue = list;
             PSYMotifVM.ChapoVM.ChapoValue = list;
-            PSYMotifVM.ChapoVM.UniteCompte = UniteCompteEnum.JourneeHospit;
+            PSYMotifVM.ChapoVM.UniteCompte = UniteCompteEnum.Journee;
             GoToPage("Patients");
         }
 

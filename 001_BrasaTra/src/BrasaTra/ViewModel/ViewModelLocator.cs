@@ -1,20 +1,15 @@
 using BrasaTra.ViewModel.Composant;
 using BrasaTra.ViewModel.HAD;
-using BrasaTra.ViewModel.HAD.OUHAD;
 using GalaSoft.MvvmLight.Ioc;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using System;
 using BrasaTra.View.Pages.MCO;
 using BrasaTra.View.Pages.SSR;
 using BrasaTra.View.Pages.PSY;
 using BrasaTra.ViewModel.MCO;
-using BrasaTra.ViewModel.MCO.OUMCO;
 using BrasaTra.ViewModel.PSY;
-using BrasaTra.ViewModel.PSY.OUPSY;
-using BrasaTra.ViewModel.SSR.OUSSR;
 using BrasaTra.ViewModel.SSR;
 using BrasaTra.ViewModel.TOUS;
-using BrasaTra.ViewModel.TOUS.OUTOUS;
 using BrasaTra.ViewModel.Base;
 
 namespace BrasaTra.ViewModel

@@ -80,7 +80,7 @@ namespace BrasaTra.View.Composant
 
             StackLayout stack = new StackLayout() { Orientation = StackOrientation.Horizontal };
 
-            BoxView box = new BoxView() { HeightRequest = 20, BackgroundColor = ColorsUtilities.GetColor(ColorTheme.KaroUni), WidthRequest = item.BarWidth };
+            BoxView box = new BoxView() { HeightRequest = 20, BackgroundColor = ColorsUtilities.GetColor(ColorTheme.Bleu), WidthRequest = item.BarWidth };
 
             Label value = new Label() { Text = string.Format(item.Format,item.Value), Style = StaticStyle.ValueStyle };
 

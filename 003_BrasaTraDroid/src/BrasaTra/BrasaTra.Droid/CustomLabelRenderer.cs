@@ -3,6 +3,8 @@ using Xamarin.Forms.Platform.Android;
 using Android.Graphics;
 using Android.Widget;
 
+[assembly: ExportRenderer(typeof(BrasaTra.View.Composant.CustomLabel), typeof(BrasaTra.Droid.CustomLabelRenderer))]
+
 namespace BrasaTra.Droid
 {
     public class CustomLabelRenderer : LabelRenderer

@@ -1,6 +1,5 @@
 using BrasaTra.BusinessEntity.BusinessObject;
 using BrasaTra.BusinessEntity.Utilities;
-using BrasaTra.Helper.CST;
 using BrasaTra.ListElement;
 using BrasaTra.Service;
 using BrasaTra.Utilities;
@@ -9,7 +8,6 @@ using BrasaTra.ViewModel.Composant;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
-using BrasaTra.ListElement.Header;
 using Xamarin.Forms;
 using GalaSoft.MvvmLight.Command;
 using BrasaTra.Helper;
@@ -209,7 +207,7 @@ namespace BrasaTra.ViewModel.PSY
                 UCIcon = StaticStyle.JourneeButton.ImageOn,
                 Subtitle = "Taux de recours par région - nombre d'actes pour 1 000 habitants",
                 HasInformation = true,
-                UniteCompte = UniteCompteEnum.tauxRecoursActesAmbulatoire2500,
+                UniteCompte = UniteCompteEnum.PSYLieuxRegionAmbu,
                 InformationCommand = new RelayCommand(() =>
                 {
                     string message = string.Format(INFO_TAUX_RECOURS, "d'actes réalisés en ambulatoire");
@@ -228,7 +226,7 @@ namespace BrasaTra.ViewModel.PSY
                 HeaderTitle = "Région du patient - hospitalisation à temps partiel",
                 UCIcon = StaticStyle.JourneeButton.ImageOn,
                 Subtitle = "Taux de recours par région - nombre de journées pour 1 000 habitants",
-                UniteCompte = UniteCompteEnum.tauxRecoursNbJourTP2500,
+                UniteCompte = UniteCompteEnum.PSYLieuxRegionTPartiel,
                 HasInformation = true,
                 InformationCommand = new RelayCommand(() =>
                 {
@@ -248,7 +246,7 @@ namespace BrasaTra.ViewModel.PSY
                 HeaderTitle = "Région du patient - hospitalisation à temps plein",
                 UCIcon = StaticStyle.JourneeButton.ImageOn,
                 Subtitle = "Taux de recours par région - nombre de journées pour 1 000 habitants",
-                UniteCompte = UniteCompteEnum.tauxRecoursNbJourTC2500,
+                UniteCompte = UniteCompteEnum.PSYLieuxRegionTPlein,
                 HasInformation = true,
                 InformationCommand = new RelayCommand(() =>
                 {
@@ -268,7 +266,7 @@ namespace BrasaTra.ViewModel.PSY
                 HeaderTitle = "Mode de sortie - hospitalisation à temps complet",
                 Subtitle = "Répartition du nombre de séjours terminés  en hospitalisation à temps complet (en %)",
                 UCIcon = StaticStyle.SejourButton.ImageOn,
-                UniteCompte = UniteCompteEnum.NbPatient
+                UniteCompte = UniteCompteEnum.Patient
             };
 
             ModeSortieVM.HasInformation = true;
@@ -292,7 +290,7 @@ namespace BrasaTra.ViewModel.PSY
                 HeaderTitle = "Mode d'entrée - hospitalisation à temps complet",
                 Subtitle = "Répartition du nombre de séjours  en hospitalisation à temps complet (en %)",
                 UCIcon = StaticStyle.SejourButton.ImageOn,
-                UniteCompte = UniteCompteEnum.NbPatient
+                UniteCompte = UniteCompteEnum.Patient
             };
 
             ModeEntreeVM.HasInformation = true;
@@ -368,9 +366,9 @@ namespace BrasaTra.ViewModel.PSY
             }
 
             var dict = new Dictionary<UniteCompteEnum, ObservableCollection<CustomListViewElement>>();
-            dict.Add(UniteCompteEnum.NbEtablissement, listEtablissement);
-            dict.Add(UniteCompteEnum.NbJournee, listJournee);
-            dict.Add(UniteCompteEnum.NbPatient, listPatient);
+            dict.Add(UniteCompteEnum.Etablissement, listEtablissement);
+            dict.Add(UniteCompteEnum.Journee, listJournee);
+            dict.Add(UniteCompteEnum.Patient, listPatient);
             SecteurFinancementListVM.SourceDataDictionary = dict;
         }
 

@@ -8,7 +8,6 @@ using Syncfusion.SfMaps.XForms;
 using BrasaTra.Helper;
 
 using BrasaTra.ViewModel.Composant;
-using BrasaTra.ViewModel.Page;
 
 namespace BrasaTra.View.Composant
 {

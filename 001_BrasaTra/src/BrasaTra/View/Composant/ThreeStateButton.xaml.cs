@@ -94,9 +94,9 @@ namespace BrasaTra.View.Composant
                         Image1.Source = ButtonToggle.Image1.ImageOn;
                         ((Image1).Parent as StackLayout).BackgroundColor = Color.White;
                         Image2.Source = ButtonToggle.Image2.ImageOff;
-                        ((Image2).Parent as StackLayout).BackgroundColor = Utilities.ColorsUtilities.GetColor(Utilities.ColorTheme.PRIMARY_LIGHT);
+                        ((Image2).Parent as StackLayout).BackgroundColor = Utilities.ColorsUtilities.GetColor(Utilities.ColorTheme.GrisClair);
                         Image3.Source = ButtonToggle.Image3.ImageOff;
-                        ((Image3).Parent as StackLayout).BackgroundColor = Utilities.ColorsUtilities.GetColor(Utilities.ColorTheme.PRIMARY_LIGHT);
+                        ((Image3).Parent as StackLayout).BackgroundColor = Utilities.ColorsUtilities.GetColor(Utilities.ColorTheme.GrisClair);
                         Libelle.Text = ButtonToggle.LabelImage1;
                         ButtonToggle.Status = SwitchImageStatus.Image1;
                         break;
@@ -106,11 +106,11 @@ namespace BrasaTra.View.Composant
                         GridToggle.Children.Add(Image3Stack,6, 0);
 
                         Image1.Source = ButtonToggle.Image1.ImageOff;
-                        ((Image1).Parent as StackLayout).BackgroundColor = Utilities.ColorsUtilities.GetColor(Utilities.ColorTheme.PRIMARY_LIGHT);
+                        ((Image1).Parent as StackLayout).BackgroundColor = Utilities.ColorsUtilities.GetColor(Utilities.ColorTheme.GrisClair);
                         Image2.Source = ButtonToggle.Image2.ImageOn;
                         ((Image2).Parent as StackLayout).BackgroundColor = Color.White;
                         Image3.Source = ButtonToggle.Image3.ImageOff;
-                        ((Image3).Parent as StackLayout).BackgroundColor = Utilities.ColorsUtilities.GetColor(Utilities.ColorTheme.PRIMARY_LIGHT);
+                        ((Image3).Parent as StackLayout).BackgroundColor = Utilities.ColorsUtilities.GetColor(Utilities.ColorTheme.GrisClair);
                         Libelle.Text = ButtonToggle.LabelImage2;
                         ButtonToggle.Status = SwitchImageStatus.Image2;
                         break;
@@ -121,9 +121,9 @@ namespace BrasaTra.View.Composant
                         GridToggle.Children.Add(Libelle,3, 6, 0,1);
 
                         Image1.Source = ButtonToggle.Image1.ImageOff;
-                        ((Image1).Parent as StackLayout).BackgroundColor = Utilities.ColorsUtilities.GetColor(Utilities.ColorTheme.PRIMARY_LIGHT);
+                        ((Image1).Parent as StackLayout).BackgroundColor = Utilities.ColorsUtilities.GetColor(Utilities.ColorTheme.GrisClair);
                         Image2.Source = ButtonToggle.Image2.ImageOff;
-                        ((Image2).Parent as StackLayout).BackgroundColor = Utilities.ColorsUtilities.GetColor(Utilities.ColorTheme.PRIMARY_LIGHT);
+                        ((Image2).Parent as StackLayout).BackgroundColor = Utilities.ColorsUtilities.GetColor(Utilities.ColorTheme.GrisClair);
                         Image3.Source = ButtonToggle.Image3.ImageOn;
                         ((Image3).Parent as StackLayout).BackgroundColor = Color.White;
                         Libelle.Text = ButtonToggle.LabelImage3;

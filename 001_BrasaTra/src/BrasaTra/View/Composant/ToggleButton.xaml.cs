@@ -99,7 +99,7 @@ namespace BrasaTra.View.Composant
                 Image1.Source = ButtonToggle.Image1.ImageOn;
                 ((Image1).Parent as StackLayout).BackgroundColor = Color.White;
                 Image2.Source = ButtonToggle.Image2.ImageOff;
-                ((Image2).Parent as StackLayout).BackgroundColor = Utilities.ColorsUtilities.GetColor(Utilities.ColorTheme.PRIMARY_LIGHT);
+                ((Image2).Parent as StackLayout).BackgroundColor = Utilities.ColorsUtilities.GetColor(Utilities.ColorTheme.GrisClair);
                 Libelle.Text = ButtonToggle.LabelOn;
             }
             else
@@ -108,7 +108,7 @@ namespace BrasaTra.View.Composant
                 GridToggle.Children.Add(left,2, 5,0,1);
 
                 Image1.Source = ButtonToggle.Image1.ImageOff;
-                ((Image1).Parent as StackLayout).BackgroundColor = Utilities.ColorsUtilities.GetColor(Utilities.ColorTheme.PRIMARY_LIGHT);
+                ((Image1).Parent as StackLayout).BackgroundColor = Utilities.ColorsUtilities.GetColor(Utilities.ColorTheme.GrisClair);
                 Image2.Source = ButtonToggle.Image2.ImageOn;
                 ((Image2).Parent as StackLayout).BackgroundColor = Color.White;
                 Libelle.Text = ButtonToggle.LabelOff;

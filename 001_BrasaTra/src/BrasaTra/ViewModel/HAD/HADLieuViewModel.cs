@@ -3,15 +3,11 @@ using BrasaTra.Helper;
 using BrasaTra.ListElement;
 using BrasaTra.Service;
 using BrasaTra.Service.Concrete;
-using BrasaTra.Service.Converters;
-using BrasaTra.Service.Interfaces;
 using BrasaTra.ViewModel.Base;
 using BrasaTra.ViewModel.Composant;
-using BrasaTra.ViewModel.SEJOUR;
 using System;
 using System.Collections.Generic;
 using BrasaTra.BusinessEntity.BusinessObject;
-using BrasaTra.ViewModel.HOSPIT;
 using System.Collections.ObjectModel;
 using BrasaTra.Utilities;
 using Syncfusion.SfChart.XForms;
@@ -156,7 +152,7 @@ namespace BrasaTra.ViewModel.HAD
 		{
 			ModeSortieVM = new AccordionViewModel(this, "HAD");
 			ModeSortieVM.HeaderTitle = "Mode de sortie";
-			ModeSortieVM.UniteCompte = UniteCompteEnum.NbSejour;
+			ModeSortieVM.UniteCompte = UniteCompteEnum.Patient;
 			ModeSortieVM.Subtitle = "Répartition du nombre de séjours terminés (en %)";
 			ModeSortieVM.UCIcon = StaticStyle.SejourButton.ImageOn;
 			ModeSortieVM.HasInformation = true;
@@ -175,7 +171,7 @@ namespace BrasaTra.ViewModel.HAD
 		{
 			ModeEntreeVM = new AccordionViewModel(this, "HAD");
 			ModeEntreeVM.HeaderTitle = "Mode d'entrée";
-			ModeEntreeVM.UniteCompte = UniteCompteEnum.NbSejour;
+			ModeEntreeVM.UniteCompte = UniteCompteEnum.Patient;
 			ModeEntreeVM.Subtitle = "Répartition du nombre de séjours (en %)";
 			ModeEntreeVM.UCIcon = StaticStyle.SejourButton.ImageOn;
 			ModeEntreeVM.HasInformation = true;
@@ -216,7 +212,7 @@ namespace BrasaTra.ViewModel.HAD
 			StatutJuridiqueVM = new AccordionViewModel(this, "HAD");
 			StatutJuridiqueVM.HeaderTitle = "Statut juridique";
 
-			StatutJuridiqueVM.UniteCompte = UniteCompteEnum.NbEntitee;
+			StatutJuridiqueVM.UniteCompte = UniteCompteEnum.Etablissement;
 
 			StatutJuridiqueToggle = new ThreeStateButtonElement(StatutJuridiqueVM);
 			StatutJuridiqueToggle.Image1 = StaticStyle.EtablissementButton;
@@ -246,7 +242,7 @@ namespace BrasaTra.ViewModel.HAD
 				UCIcon = StaticStyle.SejourButton.ImageOn,
 				Subtitle = "Taux de recours par région - nombre de journées pour 1 000 habitants",
 				SubtitleIsVisible = true,
-				UniteCompte = UniteCompteEnum.RecoursParRegion,
+				UniteCompte = UniteCompteEnum.HADLieuxRegion,
 				HasInformation = true,
 				InformationCommand = new RelayCommand(() =>
 				{

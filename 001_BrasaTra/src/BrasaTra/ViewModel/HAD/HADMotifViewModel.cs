@@ -4,14 +4,12 @@ using BrasaTra.Helper;
 using BrasaTra.ListElement;
 using BrasaTra.Service;
 using BrasaTra.Service.Concrete;
-using BrasaTra.Service.Interfaces;
 using BrasaTra.View.Pages;
 using BrasaTra.ViewModel.Base;
 using BrasaTra.ViewModel.Composant;
-using BrasaTra.ViewModel.SEJOUR;
 using BrasaTra.Utilities;
 using GalaSoft.MvvmLight.Command;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Syncfusion.SfChart.XForms;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -93,7 +91,7 @@ namespace BrasaTra.ViewModel.HAD
 			IKVM = new AccordionViewModel(this, "HAD")
 			{
 				HeaderTitle = "Indice de Karnofsky (IK)",
-				UniteCompte = UniteCompteEnum.NbJournee,
+				UniteCompte = UniteCompteEnum.Journee,
 				Subtitle = "Répartition du nombre de journées (en %)",
 				HasInformation = true,
 				UCIcon = StaticStyle.JourneeButton.ImageOn,
@@ -114,7 +112,7 @@ namespace BrasaTra.ViewModel.HAD
 				HeaderTitle = "Indice de Karnofsky (IK) par classes d'âge",
 				Subtitle = "Répartition du nombre de journées (en %)",
 				HasInformation = true,
-				UniteCompte = UniteCompteEnum.NbJournee,
+				UniteCompte = UniteCompteEnum.Journee,
 				UCIcon = StaticStyle.JourneeButton.ImageOn,
 				InformationCommand = new RelayCommand(() =>
 				{
@@ -231,7 +229,7 @@ namespace BrasaTra.ViewModel.HAD
 			MPPVM.UCIcon = StaticStyle.SejourButton.ImageOn;
 			MPPVM.HeaderTitle = "Mode de prise en charge principal (MPP)";
 			MPPVM.Subtitle = "Les " + QuoiMpp.Count + " modes de prise en charge principaux les plus fréquents en nombre de journées";
-			MPPVM.UniteCompte = UniteCompteEnum.NbJournee;
+			MPPVM.UniteCompte = UniteCompteEnum.Journee;
 			MPPVM.HasInformation = true;
 			MPPVM.InformationCommand = new RelayCommand(() => GoMPPDetail());
 

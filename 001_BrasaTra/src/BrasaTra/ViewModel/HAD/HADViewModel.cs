@@ -2,7 +2,6 @@ using BrasaTra.BusinessEntity.Utilities;
 using BrasaTra.Helper;
 using BrasaTra.Service;
 using BrasaTra.View.Pages;
-using BrasaTra.View.Popups;
 using BrasaTra.ViewModel.Base;
 using BrasaTra.ViewModel.Composant;
 using GalaSoft.MvvmLight.Command;
@@ -64,10 +63,10 @@ namespace BrasaTra.ViewModel.HAD
 				#region ChapoData
 				var dataset = new Dictionary<UniteCompteEnum, string>()
 				{
-					{UniteCompteEnum.NbEntitee, "288"},
-					{UniteCompteEnum.NbSejour, "122 000"},
-					{UniteCompteEnum.NbJournee, "5,6 millions" },
-					{UniteCompteEnum.RecoursParRegion, "84"}
+					{UniteCompteEnum.Etablissement, "288"},
+					{UniteCompteEnum.Patient, "122 000"},
+					{UniteCompteEnum.Journee, "5,6 millions" },
+					{UniteCompteEnum.HADLieuxRegion, "84"}
 				};
 				HADLieuVM.ChapoVM.ChapoValue = dataset;
 				HADPatientVM.ChapoVM.ChapoValue = dataset;

@@ -5,12 +5,11 @@ using BrasaTra.Service;
 using BrasaTra.ViewModel.Composant;
 using BrasaTra.ViewModel.Base;
 using BrasaTra.ViewModel.HAD;
-using BrasaTra.ViewModel.HAD.OUHAD;
 using GalaSoft.MvvmLight.Ioc;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ListElement = BrasaTra.ListElement.ToggleButtonElement;
+using ListElement = BrasaTra.ListElement;
 using BrasaTra.Utilities;
 using System.Collections.ObjectModel;
 
@@ -98,10 +97,10 @@ namespace BrasaTra.ViewModel.TOUS
             RegionVM = new AccordionViewModel(this,"TOUS");
             RegionVM.HeaderTitle = "Région du patient";
             RegionVM.UCIcon = StaticStyle.PatientButton.ImageOn;
-            RegionVM.UniteCompte = UniteCompteEnum.Taux;
+            RegionVM.UniteCompte = UniteCompteEnum.TOUSLieuxRegion;
             RegionVM.Subtitle = "Taux d'hospitalisation par région - nombre de patients pour 1 000 habitants";
             MapVM = new MapViewModel(RegionVM);
-            MapVM.ItemSource = service.GetRegion().ConvertOURegionRegionData();
+            MapVM.ItemSource = RegionUtilities.ConvertOURegionRegionData(service.GetRegion());
 
             MapVM.LabelTauxRecoursBrut = "Taux d'hospitalisation";
 
@@ -113,7 +112,7 @@ namespace BrasaTra.ViewModel.TOUS
                 HeaderTitle = "Statut juridique",
                 Subtitle = "Nombre de patients (en millions)",
                 UCIcon = StaticStyle.PatientButton.ImageOn,
-                UniteCompte = UniteCompteEnum.NbPatient
+                UniteCompte = UniteCompteEnum.Patient
             };
             StatutListVM = new CustomListViewModel(StatuJuridiqueVM);
             StatutListVM.SourceDataDictionary = ConvertDataToDictionary(service.GetStatutJuridique());
@@ -147,8 +146,8 @@ namespace BrasaTra.ViewModel.TOUS
                 });
 
             }
-            dic.Add(UniteCompteEnum.NbPatient, lsP);
-            dic.Add(UniteCompteEnum.NbEtablissement, ls);
+            dic.Add(UniteCompteEnum.Patient, lsP);
+            dic.Add(UniteCompteEnum.Etablissement, ls);
             StatutListVM.ListSource = lsP;
             return dic;
         }

@@ -4,10 +4,8 @@ using BrasaTra.Helper;
 using BrasaTra.ListElement;
 using BrasaTra.Service;
 using BrasaTra.View.Pages;
-using BrasaTra.View.UserControls;
 using BrasaTra.ViewModel.Base;
 using BrasaTra.ViewModel.Composant;
-using BrasaTra.ViewModel.TestViewModels;
 using GalaSoft.MvvmLight.Command;
 using System;
 using System.Collections.Generic;
@@ -152,14 +150,14 @@ namespace BrasaTra.ViewModel.PSY
                 });
             }
             Dictionary<UniteCompteEnum, ObservableCollection<CustomListViewElement>> dico = new Dictionary<UniteCompteEnum, ObservableCollection<CustomListViewElement>>();
-            dico.Add(UniteCompteEnum.JourneeHospit, haha);
-            dico.Add(UniteCompteEnum.ActeAmbu, haha);
+            dico.Add(UniteCompteEnum.Journee, haha);
+            dico.Add(UniteCompteEnum.Acte, haha);
             dico.Add(UniteCompteEnum.Patient, haha2);
-            dico.Add(UniteCompteEnum.PatientAmbu, haha2);
+            dico.Add(UniteCompteEnum.Patient_PSYMotifAmbu, haha2);
             if (DiagAmbuListVM != null && DiagHCVM != null)
             {
 
-                if (DiagHCVM.UniteCompte == UniteCompteEnum.JourneeHospit || DiagHCVM.UniteCompte == UniteCompteEnum.ActeAmbu)
+                if (DiagHCVM.UniteCompte == UniteCompteEnum.Journee || DiagHCVM.UniteCompte == UniteCompteEnum.Acte)
                 {
                     DiagAmbuListVM.ListSource = new ObservableCollection<CustomListViewElement>(haha);
                 }
@@ -210,7 +208,7 @@ namespace BrasaTra.ViewModel.PSY
                 });
             }
             Dictionary<UniteCompteEnum, ObservableCollection<CustomListViewElement>> dico = new Dictionary<UniteCompteEnum, ObservableCollection<CustomListViewElement>>();
-            dico.Add(UniteCompteEnum.JourneeHospit, haha);
+            dico.Add(UniteCompteEnum.Journee, haha);
             dico.Add(UniteCompteEnum.Patient, haha2);
 
             return dico;

@@ -1,7 +1,6 @@
 using BrasaTra.BusinessEntity.Utilities;
 using BrasaTra.Helper;
 using BrasaTra.ViewModel.Base;
-using GalaSoft.MvvmLight.Views;
 using System;
 using System.Collections.Generic;
 using Xamarin.Forms;
@@ -50,7 +49,7 @@ namespace BrasaTra.ViewModel.TOUS
 
                 Dictionary<UniteCompteEnum, string> chapo = new Dictionary<UniteCompteEnum, string>();
                 chapo.Add(UniteCompteEnum.Patient, "12,8 millions");
-                chapo.Add(UniteCompteEnum.Etablissements, "191");
+                chapo.Add(UniteCompteEnum.TOUSLieuxRegion, "191");
                 LieuVM.ChapoVM.ChapoValue = chapo;
                 PatientVM.ChapoVM.ChapoValue = chapo;
 

@@ -15,7 +15,7 @@ namespace BrasaTra.Helper
         {
             Setters =
             {
-                new Setter {Property = Label.TextColorProperty, Value = ColorsUtilities.GetColor(Utilities.ColorTheme.COLORGREY)},
+                new Setter {Property = Label.TextColorProperty, Value = ColorsUtilities.GetColor(Utilities.ColorTheme.GrisClair)},
                 new Setter {Property = Label.FontAttributesProperty, Value = FontAttributes.Bold},
                 new Setter {Property = Label.HorizontalTextAlignmentProperty, Value = TextAlignment.Center}
             }
@@ -33,7 +33,7 @@ namespace BrasaTra.Helper
         {
             Setters =
             {
-                new Setter {Property = StackLayout.BackgroundColorProperty, Value = ColorsUtilities.GetColor(Utilities.ColorTheme.COLORGREY)}
+                new Setter {Property = StackLayout.BackgroundColorProperty, Value = ColorsUtilities.GetColor(Utilities.ColorTheme.GrisClair)}
             }
         };
 
@@ -94,7 +94,7 @@ namespace BrasaTra.Helper
         {
             Setters =
             {
-                new Setter {Property = Label.TextColorProperty, Value = ColorsUtilities.GetColor(Utilities.ColorTheme.COLORGREY)},
+                new Setter {Property = Label.TextColorProperty, Value = ColorsUtilities.GetColor(Utilities.ColorTheme.GrisClair)},
                 new Setter {Property = Label.FontSizeProperty, Value = 15},
             }
         };
@@ -134,7 +134,7 @@ namespace BrasaTra.Helper
         {
             ImageOn = ImageSource.FromResource("BrasaTra.Image.Icons.unitecompte.nbre_sejour_bleu.png"),
             ImageOff = ImageSource.FromResource("BrasaTra.Image.Icons.unitecompte.nbre_sejour_blanc.png"),
-            UniteCompte = BusinessEntity.Utilities.UniteCompteEnum.Seance
+            UniteCompte = BusinessEntity.Utilities.UniteCompteEnum.Seances
         };
 
         public static ListElement.SwitchImage ActeButton = new ListElement.SwitchImage
@@ -155,14 +155,14 @@ namespace BrasaTra.Helper
         {
             ImageOn = ImageSource.FromResource("BrasaTra.Image.Icons.unitecompte.nbre_patients_bleu.png"),
             ImageOff = ImageSource.FromResource("BrasaTra.Image.Icons.unitecompte.nbre_patients_blanc.png"),
-            UniteCompte = BusinessEntity.Utilities.UniteCompteEnum.MCO_MotifsActe
+            UniteCompte = BusinessEntity.Utilities.UniteCompteEnum.MCOMotifsSeancesPatient
         };
 
         public static ListElement.SwitchImage PatientPSYMotifAmbuButton = new ListElement.SwitchImage
         {
             ImageOn = ImageSource.FromResource("BrasaTra.Image.Icons.unitecompte.nbre_patients_bleu.png"),
             ImageOff = ImageSource.FromResource("BrasaTra.Image.Icons.unitecompte.nbre_patients_blanc.png"),
-            UniteCompte = BusinessEntity.Utilities.UniteCompteEnum.PSY_MotifsAmbu
+            UniteCompte = BusinessEntity.Utilities.UniteCompteEnum.Patient_PSYMotifAmbu
         };
         #endregion
     }

@@ -35,7 +35,7 @@ namespace BrasaTra.ViewModel.Composant
 
         string _type;
 
-        UniteCompteEnum _uniteCompte = UniteCompteEnum.SEJOUR;
+        UniteCompteEnum _uniteCompte = UniteCompteEnum.Sejour;
 
         bool _isUCIconVisible = true;
 
@@ -178,19 +178,19 @@ namespace BrasaTra.ViewModel.Composant
                     colorArrow = ImageSource.FromResource("BrasaTra.Image.Icons.fleches.aubergine-up-arrow.png");
                     break;
                 case "MCO":
-                    headerColor = ColorsUtilities.GetColor(ColorTheme.Orange);
+                    headerColor = ColorsUtilities.GetColor(ColorTheme.OrangeMCO);
                     colorArrow = ImageSource.FromResource("BrasaTra.Image.Icons.fleches.orange-up-arrow.png");
                     break;
                 case "SSR":
-                    headerColor = ColorsUtilities.GetColor(ColorTheme.Vert);
+                    headerColor = ColorsUtilities.GetColor(ColorTheme.VertSSR);
                     colorArrow = ImageSource.FromResource("BrasaTra.Image.Icons.fleches.vert-up-arrow.png");
                     break;
                 case "PSY":
-                    headerColor = ColorsUtilities.GetColor(ColorTheme.Turquoise);
+                    headerColor = ColorsUtilities.GetColor(ColorTheme.TurquoisePSY);
                     colorArrow = ImageSource.FromResource("BrasaTra.Image.Icons.fleches.turquoise-up-arrow.png");
                     break;
                case "TOUS":
-                    headerColor = ColorsUtilities.GetColor(ColorTheme.Gris);
+                    headerColor = ColorsUtilities.GetColor(ColorTheme.GrisClair);
                     colorArrow = ImageSource.FromResource("BrasaTra.Image.Icons.fleches.turquoise-up-arrow.png");
                     break;
                 default:

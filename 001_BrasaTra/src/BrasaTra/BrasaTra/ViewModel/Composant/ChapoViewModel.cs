@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using BrasaTra.View.Popup;
 
 using BrasaTra.Utilities;
 using Xamarin.Forms;
@@ -105,57 +104,57 @@ namespace BrasaTra.ViewModel.Composant
 
             switch (this.UniteCompte)
             {
-                case UniteCompteEnum.ARCHITECTURE:
+                case UniteCompteEnum.Etablissement:
                     Text = "établissements en France";
-                    TextColor = ColorsUtilities.GetColor(ColorTheme.Orange);
+                    TextColor = ColorsUtilities.GetColor(ColorTheme.OrangeMCO);
                     break;
-                case UniteCompteEnum.PATIENT_DISTINCT:
-                    TextColor = ColorsUtilities.GetColor(ColorTheme.Vert);
+                case UniteCompteEnum.Patient:
+                    TextColor = ColorsUtilities.GetColor(ColorTheme.VertSSR);
                     Text = mill + "patients hospitalisés en France";
                     break;
-                case UniteCompteEnum.SEJOUR:
-                    TextColor = ColorsUtilities.GetColor(ColorTheme.Gris);
+                case UniteCompteEnum.Sejour:
+                    TextColor = ColorsUtilities.GetColor(ColorTheme.GrisClair);
                     Text = mill + "séjours (hors séances) réalisés en France";
                     break;
-                case UniteCompteEnum.SEANCE:
-                    TextColor = ColorsUtilities.GetColor(ColorTheme.Gris);
+                case UniteCompteEnum.Seances:
+                    TextColor = ColorsUtilities.GetColor(ColorTheme.GrisClair);
                     Text = mill + "séances et forfaits en France";
                     break;
-                case UniteCompteEnum.ACTIVITE_EXTERNE:
-                    TextColor = ColorsUtilities.GetColor(ColorTheme.Gris);
+                case UniteCompteEnum.Acte:
+                    TextColor = ColorsUtilities.GetColor(ColorTheme.GrisClair);
                     mill = mill.Replace(" de ", " d'");
                     Text = mill + "actes réalisées en France";
                     break;
-                case UniteCompteEnum.JOURNEE:
-                    TextColor = ColorsUtilities.GetColor(ColorTheme.Gris);
+                case UniteCompteEnum.Journee:
+                    TextColor = ColorsUtilities.GetColor(ColorTheme.GrisClair);
                     Text = mill + "journées réalisées en France";
                     break;
-                case UniteCompteEnum.PATIENT_POPULATION_DISTINCT:
-                    TextColor = ColorsUtilities.GetColor(ColorTheme.Vert);
+                case UniteCompteEnum.TOUSLieuxRegion:
+                    TextColor = ColorsUtilities.GetColor(ColorTheme.VertSSR);
                     Text = mill + "patients pour 1000 habitants en France";
                     break;
-                case UniteCompteEnum.SEANCE_POPULATION:
-                    TextColor = ColorsUtilities.GetColor(ColorTheme.Gris);
+                case UniteCompteEnum.MCOLieuxRegion:
+                    TextColor = ColorsUtilities.GetColor(ColorTheme.GrisClair);
                     Text = "séjours pour 1000 habitants en France";
                     break;
-                case UniteCompteEnum.PATIENT_POPULATION:
-                    TextColor = ColorsUtilities.GetColor(ColorTheme.Vert);
+                case UniteCompteEnum.MCOMotifsSeancesPatient:
+                    TextColor = ColorsUtilities.GetColor(ColorTheme.VertSSR);
                     Text = mill + "patients en France";
                     break;
-                case UniteCompteEnum.JOURNEE_POPULATION_PSY:
-                case UniteCompteEnum.JOURNEE_POPULATION_HAD:
-                case UniteCompteEnum.JOURNEE_POPULATION_MCO:
-                case UniteCompteEnum.JOURNEE_POPULATION_SSR_HAS:
-                case UniteCompteEnum.JOURNEE_POPULATION_SSR_PSY:
-                    TextColor = ColorsUtilities.GetColor(ColorTheme.Gris);
+                case UniteCompteEnum.SSRLieuxRegionHTP:
+                case UniteCompteEnum.HADLieuxRegion:
+                case UniteCompteEnum.SSRLieuxRegionHC:
+                case UniteCompteEnum.PSYLieuxRegionTPlein:
+                case UniteCompteEnum.PSYLieuxRegionTPartiel:
+                    TextColor = ColorsUtilities.GetColor(ColorTheme.GrisClair);
                     Text = "journées pour 1000 habitants en France";
                     break;
-                case UniteCompteEnum.ACTIVITE_EXTERNE_POPULATION:
-                    TextColor = ColorsUtilities.GetColor(ColorTheme.Gris);
+                case UniteCompteEnum.PSYLieuxRegionAmbu:
+                    TextColor = ColorsUtilities.GetColor(ColorTheme.GrisClair);
                     Text = "actes pour 1000 habitants en France";
                     break;
-                case UniteCompteEnum.PATIENT_POURCENTAGE:
-                    TextColor = ColorsUtilities.GetColor(ColorTheme.Gris);
+                case UniteCompteEnum.Patient_PSYMotifAmbu:
+                    TextColor = ColorsUtilities.GetColor(ColorTheme.GrisClair);
                     Text = "millions de patients pris en charge en ambulatoire en France";
                     break;
                 default:

@@ -1,4 +1,3 @@
-using BrasaTra.BusinessEntity.BusinessObject.ViewModel;
 using BrasaTra.ViewModel.Base;
 
 

@@ -12,17 +12,11 @@ using BrasaTra.BusinessEntity.BusinessObject;
 using BrasaTra.BusinessEntity.Utilities;
 using BrasaTra.ViewModel.Base;
 using BrasaTra.Utilities;
-using BrasaTra.View.Athena;
-using BrasaTra.View.Components;
-using BrasaTra.Converter;
 using BrasaTra.Service;
 using BrasaTra.ListElement;
 using BrasaTra.Helper;
-using GalaSoft.MvvmLight.Messaging;
-using BrasaTra.Message;
 using Syncfusion.SfChart.XForms;
 using BrasaTra.ViewModel.Composant;
-using BrasaTra.View.Popup;
 
 namespace BrasaTra.ViewModel.HAD
 {
@@ -49,7 +43,7 @@ namespace BrasaTra.ViewModel.HAD
                 List<QUIClasseAge> listQuiClasseAge = service.GetClasseAge();
                 ConvertQUIClasseAgePieChartElement(listQuiClasseAge);
 
-                ChapoVM.UniteCompte = UniteCompteEnum.PATIENT_DISTINCT;
+                ChapoVM.UniteCompte = UniteCompteEnum.Patient;
 
                 ToggleButton.Parent = AccordionVM;
                 ToggleButton.Image2 = StaticStyle.JourneeButton;
@@ -68,9 +62,9 @@ namespace BrasaTra.ViewModel.HAD
         {
             LinkSource = new ObservableCollection<LinkElement>();
 
-            LinkSource.Add(new LinkElement() { LinkLabel = "Consulter MCO", ColorLabel = ColorsUtilities.GetColor(ColorTheme.Orange), Page = typeof(HADPage), LinkImageSource = ImageSource.FromResource("BrasaTra.Image.Icons.fleches.up-arrow.png") });
-            LinkSource.Add(new LinkElement() { LinkLabel = "Consulter SSR", ColorLabel = ColorsUtilities.GetColor(ColorTheme.Vert), Page = typeof(HADPage), LinkImageSource = ImageSource.FromResource("BrasaTra.Image.Icons.fleches.up-arrow.png") });
-            LinkSource.Add(new LinkElement() { LinkLabel = "Consulter PSYCHIATRIE", ColorLabel = ColorsUtilities.GetColor(ColorTheme.Turquoise), Page = typeof(HADPage), LinkImageSource = ImageSource.FromResource("BrasaTra.Image.Icons.fleches.up-arrow.png") });
+            LinkSource.Add(new LinkElement() { LinkLabel = "Consulter MCO", ColorLabel = ColorsUtilities.GetColor(ColorTheme.OrangeMCO), Page = typeof(HADPage), LinkImageSource = ImageSource.FromResource("BrasaTra.Image.Icons.fleches.up-arrow.png") });
+            LinkSource.Add(new LinkElement() { LinkLabel = "Consulter SSR", ColorLabel = ColorsUtilities.GetColor(ColorTheme.VertSSR), Page = typeof(HADPage), LinkImageSource = ImageSource.FromResource("BrasaTra.Image.Icons.fleches.up-arrow.png") });
+            LinkSource.Add(new LinkElement() { LinkLabel = "Consulter PSYCHIATRIE", ColorLabel = ColorsUtilities.GetColor(ColorTheme.TurquoisePSY), Page = typeof(HADPage), LinkImageSource = ImageSource.FromResource("BrasaTra.Image.Icons.fleches.up-arrow.png") });
 
         }
         #endregion

@@ -3,10 +3,8 @@ using BrasaTra.Service.Concrete;
 using BrasaTra.View.Pages.MCO;
 using BrasaTra.ViewModel.Base;
 using BrasaTra.ViewModel.Composant;
-using GalaSoft.MvvmLight.Views;
 using Xamarin.Forms;
 using BrasaTra.BusinessEntity.BusinessObject;
-using BrasaTra.BusinessEntity.DTO.DrillDown;
 using BrasaTra.BusinessEntity.Utilities;
 using BrasaTra.Helper;
 using GalaSoft.MvvmLight.Command;
@@ -27,7 +25,7 @@ namespace BrasaTra.ViewModel.MCO
 
             ConvertQUIClasseAgePieChartElement(quiRepProtectLibList);
 
-            ChapoVM.UniteCompte = UniteCompteEnum.PatientMilliers;
+            ChapoVM.UniteCompte = UniteCompteEnum.Patient;
         }
     }
 }

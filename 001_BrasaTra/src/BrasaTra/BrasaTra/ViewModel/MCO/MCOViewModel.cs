@@ -1,12 +1,9 @@
 using System.Collections.Generic;
 using BrasaTra.Service.Concrete;
 using BrasaTra.View.Pages;
-using BrasaTra.View.Pages.Information;
 using BrasaTra.ViewModel.Base;
 using BrasaTra.ViewModel.Composant;
 using GalaSoft.MvvmLight.Command;
-using GalaSoft.MvvmLight.Views;
-using Log;
 using Xamarin.Forms;
 using BrasaTra.BusinessEntity.BusinessObject;
 using System.Collections.Concurrent;
@@ -76,12 +73,12 @@ namespace BrasaTra.ViewModel.MCO
 
                 //Nombres sur lesquels va s'afficher les toggle button
                 Dictionary<UniteCompteEnum, string> numbers = new Dictionary<UniteCompteEnum, string>();
-                numbers.Add(UniteCompteEnum.Unitaire, "1 922");
-                numbers.Add(UniteCompteEnum.PatientMilliers, "12 millions");
-                numbers.Add(UniteCompteEnum.SejourPassageMillions, "18,5 millions");
-                numbers.Add(UniteCompteEnum.JourneeMillions, "12,9 millions");
-                numbers.Add(UniteCompteEnum.EtablissementMilliers, "280");
-                numbers.Add(UniteCompteEnum.PraticienSalarieAutorisePrelevementMilliers, "597 000");
+                numbers.Add(UniteCompteEnum.Etablissement, "1 922");
+                numbers.Add(UniteCompteEnum.Patient, "12 millions");
+                numbers.Add(UniteCompteEnum.Sejour, "18,5 millions");
+                numbers.Add(UniteCompteEnum.Seances, "12,9 millions");
+                numbers.Add(UniteCompteEnum.MCOLieuxRegion, "280");
+                numbers.Add(UniteCompteEnum.MCOMotifsSeancesPatient, "597 000");
 
 
                 MCOLieuVM = App.Locator.MCOLieu;

@@ -1,9 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Input;
-using BrasaTra.BusinessEntity.StructureMCO;
 using BrasaTra.BusinessEntity.Utilities;
-using BrasaTra.BusinessEntity.Utilities.Exceptions;
 using BrasaTra.View.Composant;
 using BrasaTra.ViewModel.Composant;
 using BrasaTra.ViewModel.HAD;

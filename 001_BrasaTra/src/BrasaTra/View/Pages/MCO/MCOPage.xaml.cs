@@ -5,7 +5,6 @@ using System.Windows.Input;
 using BrasaTra.ViewModel.MCO;
 using Xamarin.Forms;
 using BrasaTra.ViewModel.Composant;
-using BrasaTra.BusinessEntity.Utilities.Exceptions;
 using BrasaTra.BusinessEntity.Utilities;
 using BrasaTra.BusinessEntity;
 using BrasaTra.Helper;

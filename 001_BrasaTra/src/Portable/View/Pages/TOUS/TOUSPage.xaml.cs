@@ -100,7 +100,7 @@ namespace BrasaTra.View.Pages.TOUS
 
 		private void isSelected(TabBarStatut statut)
 		{
-			if (statut == TabBarStatut.Patient && !StackContent.Children.Contains(Patients))
+			if (statut == TabBarStatut.Patients && !StackContent.Children.Contains(Patients))
 			{
 				StackContent.Children.Clear();
 				if (Patients.BindingContext == null)

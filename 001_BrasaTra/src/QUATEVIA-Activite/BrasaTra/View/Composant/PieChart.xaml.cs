@@ -3,7 +3,6 @@ using BrasaTra.Helper;
 using BrasaTra.ListElement;
 using BrasaTra.Utilities;
 using BrasaTra.ViewModel.Composant;
-using BrasaTra.ViewModel.Page;
 using System.Collections.Generic;
 using System.Linq;
 using Syncfusion.SfChart.XForms;
@@ -83,7 +82,7 @@ namespace BrasaTra.View.Composant
         {
             if (isSelected)
             {
-                buttons[index].BackgroundColor = ColorsUtilities.GetColor(ColorTheme.Blue);
+                buttons[index].BackgroundColor = ColorsUtilities.GetColor(ColorTheme.Bleu);
                 buttons[index].TextColor = Color.White;
                 return;
             }
@@ -183,7 +182,7 @@ namespace BrasaTra.View.Composant
             //nouvelle sélection
             if (lastIndex != zoneindex)
             {
-                ChartPieSerie.SelectedDataPointColor = ColorsUtilities.GetColor(ColorTheme.Blue);
+                ChartPieSerie.SelectedDataPointColor = ColorsUtilities.GetColor(ColorTheme.Bleu);
                 if (setSelection)
                 {
                     ChartPieSerie.SelectedDataPointIndex = zoneindex;
@@ -197,7 +196,7 @@ namespace BrasaTra.View.Composant
             {
                 if (lastIndex == -1)
                 {
-                    ChartPieSerie.SelectedDataPointColor = ColorsUtilities.GetColor(ColorTheme.Blue);
+                    ChartPieSerie.SelectedDataPointColor = ColorsUtilities.GetColor(ColorTheme.Bleu);
                     SetButtonColor(zoneindex, true);
                 }
                 else

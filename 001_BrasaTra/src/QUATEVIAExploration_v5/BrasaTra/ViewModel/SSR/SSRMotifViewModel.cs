@@ -107,7 +107,7 @@ namespace BrasaTra.ViewModel.SSR
                 HeaderTitle = "Catégorie Majeure (CM) - hospitalisation à temps complet",
                 Subtitle = "Les 10 catégories majeures les plus fréquentes en nombre de journées",
                 UCIcon = StaticStyle.JourneeButton.ImageOn,
-                UniteCompte = UniteCompteEnum.venueHP38,
+                UniteCompte = UniteCompteEnum.Journee,
                 HasInformation = true,
                 InformationCommand = new RelayCommand(() => CMHCInformation())
             };
@@ -169,7 +169,7 @@ namespace BrasaTra.ViewModel.SSR
                 Subtitle = "Les 10 catégories majeures les plus fréquentes en nombre de journées",
                 UCIcon = StaticStyle.JourneeButton.ImageOn,
                 HasInformation = true,
-                UniteCompte = UniteCompteEnum.venueHP38,
+                UniteCompte = UniteCompteEnum.Journee,
                 InformationCommand = new RelayCommand(() => CMHCInformation())
             };
             this.CMHTPListVM = new CustomListViewModel(CMHTPVM);

@@ -17,7 +17,7 @@ namespace BrasaTra.ViewModel.SSR
 
             List<QUIClasseAge> list = Service.GetClasseAge();
             ConvertQUIClasseAgePieChartElement(list);
-            this.ChapoVM.UniteCompte = UniteCompteEnum.nbPatient;
+            this.ChapoVM.UniteCompte = UniteCompteEnum.Patient;
         }
     }
 }

@@ -35,12 +35,12 @@ namespace BrasaTra.ViewModel.SSR
             {
                 TitrePage = "SSR - Année 2018";
                 Dictionary<UniteCompteEnum, string> pnChapoValue = new Dictionary<UniteCompteEnum, string>();
-                pnChapoValue.Add(UniteCompteEnum.nbSejour, "1 636");
-                pnChapoValue.Add(UniteCompteEnum.nbPatient, "1,0 million");
-                pnChapoValue.Add(UniteCompteEnum.venueHP38, "37,6 millions");
-                pnChapoValue.Add(UniteCompteEnum.seance, "1,1 million");
-                pnChapoValue.Add(UniteCompteEnum.nbCaissesPerf, "65");
-                pnChapoValue.Add(UniteCompteEnum.nbCaissesTotales, "499");
+                pnChapoValue.Add(UniteCompteEnum.Etablissement, "1 636");
+                pnChapoValue.Add(UniteCompteEnum.Patient, "1,0 million");
+                pnChapoValue.Add(UniteCompteEnum.Journee, "37,6 millions");
+                pnChapoValue.Add(UniteCompteEnum.Sejour, "1,1 million");
+                pnChapoValue.Add(UniteCompteEnum.SSRLieuxRegionHTP, "65");
+                pnChapoValue.Add(UniteCompteEnum.SSRLieuxRegionHC, "499");
 
                 SSRLieuVM = App.Locator.SSRLieu;
                 SSRPatientVM = App.Locator.SSRPatient;

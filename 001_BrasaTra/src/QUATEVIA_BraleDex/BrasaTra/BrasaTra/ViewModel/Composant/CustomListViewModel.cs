@@ -221,10 +221,10 @@ namespace BrasaTra.ViewModel.Composant
                     });
             }
 
-            SourceDataDictionary.Add(UniteCompteEnum.NOMBRE_PATIENTS_SEANCES, sourcesPatients);
-            SourceDataDictionary.Add(UniteCompteEnum.NOMBRE_SEANCES, sourcesSeances);
+            SourceDataDictionary.Add(UniteCompteEnum.MCOMotifsSeancesPatient, sourcesPatients);
+            SourceDataDictionary.Add(UniteCompteEnum.Seances, sourcesSeances);
 
-            ListSource = new ObservableCollection<CustomListViewElement>(UC == UniteCompteEnum.NOMBRE_PATIENTS_SEANCES ? sourcesPatients : sourcesSeances);
+            ListSource = new ObservableCollection<CustomListViewElement>(UC == UniteCompteEnum.MCOMotifsSeancesPatient ? sourcesPatients : sourcesSeances);
         }
 
         public void ConvertFromTypeHospitalisation(List<QUOIHospitalisation> collection, FormatAffichageEnum formatNbPatient, FormatAffichageEnum formatNbJour)
@@ -239,7 +239,7 @@ namespace BrasaTra.ViewModel.Composant
                 Format = "{0:0.0}"
             }));
 
-            SourceDataDictionary.Add(UniteCompteEnum.NOMBRE_PATIENTS, NbP);
+            SourceDataDictionary.Add(UniteCompteEnum.Patient, NbP);
 
             max = collection.Select(s => s.NbrSejoursJournees.Courant).Max();
 
@@ -251,8 +251,8 @@ namespace BrasaTra.ViewModel.Composant
                 Format = "{0:0.0}"
                 }));
 
-            SourceDataDictionary.Add(UniteCompteEnum.NOMBRE_SEJOUR, NbJH);
-            SourceDataDictionary.Add(UniteCompteEnum.NOMBRE_JH_IAS, NbJH);   
+            SourceDataDictionary.Add(UniteCompteEnum.Sejour, NbJH);
+            SourceDataDictionary.Add(UniteCompteEnum.Journee, NbJH);   
 
         }
         
@@ -301,10 +301,10 @@ namespace BrasaTra.ViewModel.Composant
                 datasource_jh.Add(jhElement);
             }
 
-            SourceDataDictionary.Add(UniteCompteEnum.NOMBRE_ETABLISSEMENTS, datasource_pub);
-            SourceDataDictionary.Add(UniteCompteEnum.NOMBRE_PATIENTS, datasource_patient);
-            SourceDataDictionary.Add(UniteCompteEnum.NOMBRE_JH_IAS, datasource_jh);
-            SourceDataDictionary.Add(UniteCompteEnum.NOMBRE_SEJOUR, datasource_jh);
+            SourceDataDictionary.Add(UniteCompteEnum.Etablissement, datasource_pub);
+            SourceDataDictionary.Add(UniteCompteEnum.Patient, datasource_patient);
+            SourceDataDictionary.Add(UniteCompteEnum.Journee, datasource_jh);
+            SourceDataDictionary.Add(UniteCompteEnum.Sejour, datasource_jh);
         }
     }
 }

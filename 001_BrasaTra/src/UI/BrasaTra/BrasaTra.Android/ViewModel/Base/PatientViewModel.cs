@@ -10,7 +10,6 @@ namespace BrasaTra.ViewModel.Base
     using BrasaTra.ListElement;
     using BrasaTra.BusinessEntity.BusinessObject;
     using BrasaTra.Utilities;
-    using BrasaTra.Messaging;
     using BrasaTra.BusinessEntity.Utilities;
     using BrasaTra.Helper;
 

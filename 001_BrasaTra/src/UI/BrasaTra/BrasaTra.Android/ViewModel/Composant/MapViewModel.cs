@@ -138,8 +138,8 @@ namespace BrasaTra.ViewModel.Composant
 
         public MapViewModel()
         {
-            this.SelectedColor = ColorsUtilities.GetColor(ColorTheme.BlueLight);
-            this.FillColor = ColorsUtilities.GetColor(ColorTheme.BlueVeryLight);
+            this.SelectedColor = ColorsUtilities.GetColor(ColorTheme.Bleu);
+            this.FillColor = ColorsUtilities.GetColor(ColorTheme.GrisClair);
 
             this.PropertyChanged += MapViewModel_PropertyChanged;
         }
@@ -148,8 +148,8 @@ namespace BrasaTra.ViewModel.Composant
         {
             this.Parent = _parent;
 
-            this.SelectedColor = ColorsUtilities.GetColor(ColorTheme.BlueLight);
-            this.FillColor = ColorsUtilities.GetColor(ColorTheme.BlueVeryLight);
+            this.SelectedColor = ColorsUtilities.GetColor(ColorTheme.Bleu);
+            this.FillColor = ColorsUtilities.GetColor(ColorTheme.GrisClair);
     
             this.PropertyChanged += MapViewModel_PropertyChanged;
         }
@@ -163,7 +163,7 @@ namespace BrasaTra.ViewModel.Composant
             switch(e.PropertyName)
             {
                 case "ItemSource":
-                    RegionData _defaultRegionData = this.ItemSource.Find((a) => a.NomRegion == RegionUtilities.GetRegionStringByEnum(RegionEnum.FranceMetropolitaine));
+                    RegionData _defaultRegionData = this.ItemSource.Find((a) => a.NomRegion == RegionUtilities.GetRegionStringByEnum(RegionEnum.Tout));
                     if (_defaultRegionData != null)
                     {
                         this.UpdateInformation(_defaultRegionData);
@@ -183,18 +183,18 @@ namespace BrasaTra.ViewModel.Composant
             {
                 case UniteCompteEnum.Etablissement: this.ValueLabel = "Nombre d'établissements : "; break;
                 case UniteCompteEnum.Patient:
-                case UniteCompteEnum.GhtPatient: this.ValueLabel = "Nombre de patients : "; break;
+                case UniteCompteEnum.TOUSLieuxRegion: this.ValueLabel = "Nombre de patients : "; break;
                 case UniteCompteEnum.Sejour:
-                case UniteCompteEnum.Acc_Sejour: this.ValueLabel = "Nombre de séjours : "; break;
+                case UniteCompteEnum.MCOLieuxRegion: this.ValueLabel = "Nombre de séjours : "; break;
                 case UniteCompteEnum.Acte:
-                case UniteCompteEnum.Diag_Acte: this.ValueLabel = "Nombre d'actes : "; break;
-                case UniteCompteEnum.Journee_Hospitalisation_RANK1:                 
-                case UniteCompteEnum.Journee_Hospitalisation_Type:
-                case UniteCompteEnum.Journee_Hospitalisation_GHM:
-                case UniteCompteEnum.Journee_Hospitalisation_CMA:
-                case UniteCompteEnum.Journee_Hospitalisation_MedPart:
-                case UniteCompteEnum.Diag_Journee_Hospitalisation: this.ValueLabel = "Nombre de journées : "; break;
-                case UniteCompteEnum.Seance: this.ValueLabel = "Nombre de séances : "; break;
+                case UniteCompteEnum.PSYLieuxRegionAmbu: this.ValueLabel = "Nombre d'actes : "; break;
+                case UniteCompteEnum.Journee:                 
+                case UniteCompteEnum.HADLieuxRegion:
+                case UniteCompteEnum.SSRLieuxRegionHC:
+                case UniteCompteEnum.SSRLieuxRegionHTP:
+                case UniteCompteEnum.PSYLieuxRegionTPlein:
+                case UniteCompteEnum.PSYLieuxRegionTPartiel: this.ValueLabel = "Nombre de journées : "; break;
+                case UniteCompteEnum.Seances: this.ValueLabel = "Nombre de séances : "; break;
             }
             
         }

@@ -5,7 +5,6 @@ using BrasaTra.ListElement;
 using BrasaTra.Service;
 using BrasaTra.Utilities;
 using BrasaTra.View.Composant;
-using BrasaTra.View.SSR;
 using BrasaTra.ViewModel.Base;
 using BrasaTra.ViewModel.Composant;
 using GalaSoft.MvvmLight.Command;
@@ -218,7 +217,7 @@ namespace BrasaTra.ViewModel.SSR
         {
             AccordionEntreeVM = new AccordionViewModel(this, "SSR");
             AccordionEntreeVM.HeaderTitle = "Mode d'entrée - hospitalisation à temps complet";
-            AccordionEntreeVM.UniteCompte = UniteCompteEnum.NbrPatients;
+            AccordionEntreeVM.UniteCompte = UniteCompteEnum.Patient;
             AccordionEntreeVM.Subtitle = "Répartition du nombre de séjours (en %)";
             AccordionEntreeVM.UCIcon = StaticStyle.JourneeButton.ImageOn;
             AccordionEntreeVM.HasInformation = true;
@@ -237,7 +236,7 @@ namespace BrasaTra.ViewModel.SSR
             AccordionSortieVM = new AccordionViewModel(this, "SSR");
             AccordionSortieVM.HeaderTitle = "Mode de sortie - hospitalisation à temps complet";
             AccordionSortieVM.UCIcon = StaticStyle.JourneeButton.ImageOn;
-            AccordionSortieVM.UniteCompte = UniteCompteEnum.NbrPatients;
+            AccordionSortieVM.UniteCompte = UniteCompteEnum.Patient;
             AccordionSortieVM.Subtitle = "Répartition du nombre de séjours terminés (en %)";
             AccordionSortieVM.HasInformation = true;
             AccordionSortieVM.InformationCommand = new RelayCommand(() =>
@@ -262,7 +261,7 @@ namespace BrasaTra.ViewModel.SSR
                 HasInformation = true,
                 Subtitle = "Taux de recours par région - nombre de journées pour 1 000 habitants",
                 HeaderTitle = "Région du patient - hospitalisation à temps complet",
-                UniteCompte = UniteCompteEnum.JourneesPour1000,
+                UniteCompte = UniteCompteEnum.SSRLieuxRegionHC,
                 InformationCommand = new RelayCommand(() =>
                 {             
                     string text = string.Format(INFO_TAUX_RECOURS, "de journées");
@@ -286,7 +285,7 @@ namespace BrasaTra.ViewModel.SSR
                 SubtitleIsVisible = true,
                 Subtitle = "Taux de recours par région - nombre de journées pour 1 000 habitants",
                 HeaderTitle = "Région du patient - hospitalisation à temps partiel",
-                UniteCompte = UniteCompteEnum.SequenceJourneesPer1000,
+                UniteCompte = UniteCompteEnum.SSRLieuxRegionHTP,
                 HasInformation = true,
                 InformationCommand = new RelayCommand(() =>
                 {
@@ -303,7 +302,7 @@ namespace BrasaTra.ViewModel.SSR
         {
             AccordionSecteurFinancementVM = new AccordionViewModel(this, "SSR");
             AccordionSecteurFinancementVM.HeaderTitle = "Secteur de financement";
-            AccordionSecteurFinancementVM.UniteCompte = UniteCompteEnum.Establishment;
+            AccordionSecteurFinancementVM.UniteCompte = UniteCompteEnum.Etablissement;
             ListAccordion.Add(AccordionSecteurFinancementVM);
 
             InitSecteurFinancementToggleButton();
@@ -366,9 +365,9 @@ namespace BrasaTra.ViewModel.SSR
                     Format = "{0:0.0}"
                 });
             }
-            dict.Add(UniteCompteEnum.Establishment, observableCollectionNbrEtablissement);
-            dict.Add(UniteCompteEnum.NbrPatients, observableCollectionNbrPatients);
-            dict.Add(UniteCompteEnum.NbrJournees, observableCollectionNbrJournees);
+            dict.Add(UniteCompteEnum.Etablissement, observableCollectionNbrEtablissement);
+            dict.Add(UniteCompteEnum.Patient, observableCollectionNbrPatients);
+            dict.Add(UniteCompteEnum.Journee, observableCollectionNbrJournees);
             return dict;
         }
         private void InitStatutJuridiqueAccordion()
@@ -446,9 +445,9 @@ namespace BrasaTra.ViewModel.SSR
 
             }
 
-            dict.Add(UniteCompteEnum.Establishment, observableCollectionNbrEtablissement);
-            dict.Add(UniteCompteEnum.NbrPatients, observableCollectionNbrPatients);
-            dict.Add(UniteCompteEnum.NbrJournees, observableCollectionNbrJournees);
+            dict.Add(UniteCompteEnum.Etablissement, observableCollectionNbrEtablissement);
+            dict.Add(UniteCompteEnum.Patient, observableCollectionNbrPatients);
+            dict.Add(UniteCompteEnum.Journee, observableCollectionNbrJournees);
             return dict;
         }
 

@@ -115,7 +115,7 @@ namespace BrasaTra.View.Pages.HAD
 
         private void isSelected(Helper.TabBarStatut statut)
         {
-            if (statut == Helper.TabBarStatut.Patient && !StackContent.Children.Contains(Patients))
+            if (statut == Helper.TabBarStatut.Patients && !StackContent.Children.Contains(Patients))
             {
                 StackContent.Children.Clear();
 

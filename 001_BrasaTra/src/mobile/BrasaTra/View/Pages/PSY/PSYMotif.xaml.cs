@@ -1,4 +1,3 @@
-using BrasaTra.Resx;
 using System;
 using System.Linq;
 using Xamarin.Forms;

@@ -1,5 +1,4 @@
 using BrasaTra.Helper;
-using BrasaTra.Resx;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

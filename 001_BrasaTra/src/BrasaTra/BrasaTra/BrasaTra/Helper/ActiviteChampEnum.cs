@@ -1,0 +1,4 @@
+namespace BrasaTra.Helper
+{
+    public enum ActiviteChampEnum { HAD, MCO, SSR, PSY, TOUS };
+}

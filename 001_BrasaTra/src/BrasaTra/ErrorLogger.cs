@@ -1,0 +1,12 @@
+using System;
+
+namespace BrasaTra
+{
+    public static class ErrorLogger
+    {
+        public static void ErrorLogg(Exception e)
+        {
+            Console.Error.WriteLine(e);
+        }
+    }
+}

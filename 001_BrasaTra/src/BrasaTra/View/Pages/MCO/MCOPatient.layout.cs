@@ -1,0 +1,16 @@
+using BrasaTra.View.Composant;
+
+namespace BrasaTra.View.Pages.MCO
+{
+    public partial class MCOPatient
+    {
+        ToggleButton Toggle;
+
+        void InitializeComponent()
+        {
+            Toggle = new ToggleButton().BindContext("Parent");
+            Content = Layouts.TabContent(
+                Layouts.Accordion("AccordionVM", Toggle, new PieChart().BindContext("Parent.ChartVM")));
+        }
+    }
+}
