@@ -26,11 +26,6 @@ namespace GalaSoft.MvvmLight.Command
         {
             _execute();
         }
-
-        public void RaiseCanExecuteChanged()
-        {
-            CanExecuteChanged?.Invoke(this, EventArgs.Empty);
-        }
     }
 
     public class RelayCommand<T> : ICommand
@@ -54,11 +49,6 @@ namespace GalaSoft.MvvmLight.Command
         public void Execute(object parameter)
         {
             _execute((T)parameter);
-        }
-
-        public void RaiseCanExecuteChanged()
-        {
-            CanExecuteChanged?.Invoke(this, EventArgs.Empty);
         }
     }
 }

@@ -5,7 +5,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using Android.App;
@@ -174,7 +173,8 @@ namespace Phone
                     var id = view.StyleId ?? Elements(view).OfType<Image>().Select(i => i.Source?.ToString()).FirstOrDefault(s => s != null);
                     if (id != null)
                     {
-                        id = Path.GetFileNameWithoutExtension(id.Replace("BrasaTra.Image.Icons.", "").Split('.').Reverse().Skip(1).FirstOrDefault() ?? id);
+                        var parts = id.Split('.');
+                        id = parts.Length > 1 ? parts[parts.Length - 2] : id;
                         Add(depth, "[" + id + "]", id, tap);
                     }
                     return;

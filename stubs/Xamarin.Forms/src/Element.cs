@@ -232,7 +232,6 @@ namespace Xamarin.Forms
     public class StackLayout : Layout<View>
     {
         public StackOrientation Orientation { get; set; }
-        public double Spacing { get; set; }
     }
 
     public class Grid : Layout<View>
@@ -253,7 +252,6 @@ namespace Xamarin.Forms
         public List<RowDefinition> RowDefinitions { get; private set; }
         public List<ColumnDefinition> ColumnDefinitions { get; private set; }
         public double RowSpacing { get; set; }
-        public double ColumnSpacing { get; set; }
 
         public static int GetRow(BindableObject view) => (int)view.GetValue(RowProperty);
         public static int GetColumn(BindableObject view) => (int)view.GetValue(ColumnProperty);
@@ -324,8 +322,6 @@ namespace Xamarin.Forms
         public bool HasShadow { get; set; }
     }
 
-    public enum ScrollOrientation { Vertical, Horizontal, Both }
-
     public class ScrollView : Layout
     {
         View _content;
@@ -335,8 +331,6 @@ namespace Xamarin.Forms
             get { return _content; }
             set { _content = value; Adopt(value); }
         }
-
-        public ScrollOrientation Orientation { get; set; }
 
         public override IEnumerable<Element> LogicalChildren => _content == null ? Enumerable.Empty<Element>() : new Element[] { _content };
     }
@@ -402,7 +396,6 @@ namespace Xamarin.Forms
 
     public interface INavigation
     {
-        IReadOnlyList<Page> NavigationStack { get; }
         Task PushAsync(Page page);
         Task PushAsync(Page page, bool animated);
         Task<Page> PopAsync();
@@ -420,7 +413,6 @@ namespace Xamarin.Forms
 
         public new INavigation Navigation => this;
         public Page CurrentPage => _stack.LastOrDefault();
-        public IReadOnlyList<Page> NavigationStack => _stack;
         public override IEnumerable<Element> LogicalChildren => _stack;
 
         public Task PushAsync(Page page)
@@ -512,11 +504,6 @@ namespace Xamarin.Forms
         public static void Unsubscribe<TSender>(object subscriber, string message) where TSender : class
         {
             Subscriptions.RemoveAll(s => s.Subscriber.Target == subscriber && s.Message == message && s.SenderType == typeof(TSender) && s.ArgsType == null);
-        }
-
-        public static void Unsubscribe<TSender, TArgs>(object subscriber, string message) where TSender : class
-        {
-            Subscriptions.RemoveAll(s => s.Subscriber.Target == subscriber && s.Message == message && s.SenderType == typeof(TSender) && s.ArgsType == typeof(TArgs));
         }
 
         static void Add(object subscriber, string message, Type senderType, Type argsType, Action<object, object> callback)

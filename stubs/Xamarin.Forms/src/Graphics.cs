@@ -27,7 +27,6 @@ namespace Xamarin.Forms
         public static Color Black => FromRgb(0, 0, 0);
         public static Color Gray => FromRgb(128, 128, 128);
         public static Color Silver => FromRgb(192, 192, 192);
-        public static Color Transparent => new Color(1, 1, 1, 0);
 
         public static Color FromRgb(int r, int g, int b)
         {
@@ -93,12 +92,9 @@ namespace Xamarin.Forms
             _name = name;
         }
 
-        public static LayoutOptions Start => new LayoutOptions("Start");
         public static LayoutOptions Center => new LayoutOptions("Center");
-        public static LayoutOptions End => new LayoutOptions("End");
         public static LayoutOptions Fill => new LayoutOptions("Fill");
         public static LayoutOptions FillAndExpand => new LayoutOptions("FillAndExpand");
-        public static LayoutOptions CenterAndExpand => new LayoutOptions("CenterAndExpand");
 
         public override string ToString()
         {

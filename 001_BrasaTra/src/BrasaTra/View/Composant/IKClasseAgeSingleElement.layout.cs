@@ -9,7 +9,7 @@ namespace BrasaTra.View.Composant
 
         void InitializeComponent()
         {
-            ValueBar = new StackLayout { Orientation = StackOrientation.Horizontal, Spacing = 0 };
+            ValueBar = new StackLayout { Orientation = StackOrientation.Horizontal };
             ValueLegende = new Grid();
             Children.Add(Layouts.Text("Label", true));
             Children.Add(ValueBar);
