@@ -3,6 +3,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Input;
 
 namespace Xamarin.Forms
@@ -37,7 +38,7 @@ namespace Xamarin.Forms
 
         public override string ToString()
         {
-            return string.Concat(((List<Span>)Spans).ConvertAll(s => s.Text));
+            return string.Concat(Spans.Select(s => s.Text));
         }
     }
 

@@ -63,7 +63,7 @@ namespace Xamarin.Forms
         public int Count => _items.Count;
         public bool IsReadOnly => false;
 
-        public virtual void Add(T item)
+        public void Add(T item)
         {
             Insert(_items.Count, item);
         }
@@ -243,7 +243,7 @@ namespace Xamarin.Forms
 
         public Grid()
         {
-            Children = new GridList(this, base.Children);
+            Children = new GridList(base.Children);
             RowDefinitions = new List<RowDefinition>();
             ColumnDefinitions = new List<ColumnDefinition>();
         }
@@ -264,12 +264,10 @@ namespace Xamarin.Forms
 
         sealed class GridList : IGridList<View>
         {
-            readonly Grid _grid;
             readonly IList<View> _items;
 
-            public GridList(Grid grid, IList<View> items)
+            public GridList(IList<View> items)
             {
-                _grid = grid;
                 _items = items;
             }
 

@@ -94,8 +94,7 @@ namespace BrasaTra.ViewModel.MCO
                 service = new MCOService();
                 InitRegionAccordion();
                 InitStatutJuridiqueAccordion();
-                InitModeEntreeAccordion();
-                InitModeSortieAccordion();
+                InitModeAccordions();
             }
             catch (Exception e)
             {
@@ -142,42 +141,33 @@ namespace BrasaTra.ViewModel.MCO
             StatutJuridiqueToggleButton.Status = SwitchImageStatus.Image1;
         }
 
-        private void InitModeEntreeAccordion()
+        private void InitModeAccordions()
         {
-            ModeEntreeVM = new AccordionViewModel(this, "MCO")
-            {
-                HeaderTitle = "Mode d'entrée",
-                UniteCompte = UniteCompteEnum.Sejour,
-                Subtitle = "Répartition du nombre de séjours (en %)",
-                UCIcon = StaticStyle.SejourButton.ImageOn,
-                HasInformation = true,
-                InformationCommand = new RelayCommand(() =>
-                {
-                    App.Current.MainPage.DisplayAlert("Information", INFO_MODE_ENTREE, "OK");
-                })
-            };
-            ListAccordion.Add(ModeEntreeVM);
+            ModeEntreeVM = CreateModeAccordion("Mode d'entrée", "Répartition du nombre de séjours (en %)", INFO_MODE_ENTREE);
             ModeEntreeChartVM = new PieChartViewModel(ModeEntreeVM);
             ModeEntreeChartVM.ConvertFromParcours(service.GetModeEntree());
+
+            ModeSortieVM = CreateModeAccordion("Mode de sortie", "Répartition du nombre de séjours terminés (en %)", INFO_MODE_SORTIE);
+            ModeSortieChartVM = new PieChartViewModel(ModeSortieVM);
+            ModeSortieChartVM.ConvertFromParcours(service.GetModeSortie());
         }
 
-        private void InitModeSortieAccordion()
+        private AccordionViewModel CreateModeAccordion(string titre, string sousTitre, string information)
         {
-            ModeSortieVM = new AccordionViewModel(this, "MCO")
+            var accordion = new AccordionViewModel(this, "MCO")
             {
-                HeaderTitle = "Mode de sortie",
+                HeaderTitle = titre,
                 UniteCompte = UniteCompteEnum.Sejour,
-                Subtitle = "Répartition du nombre de séjours terminés (en %)",
+                Subtitle = sousTitre,
                 UCIcon = StaticStyle.SejourButton.ImageOn,
                 HasInformation = true,
                 InformationCommand = new RelayCommand(() =>
                 {
-                    App.Current.MainPage.DisplayAlert("Information", INFO_MODE_SORTIE, "OK");
+                    App.Current.MainPage.DisplayAlert("Information", information, "OK");
                 })
             };
-            ListAccordion.Add(ModeSortieVM);
-            ModeSortieChartVM = new PieChartViewModel(ModeSortieVM);
-            ModeSortieChartVM.ConvertFromParcours(service.GetModeSortie());
+            ListAccordion.Add(accordion);
+            return accordion;
         }
     }
 }
