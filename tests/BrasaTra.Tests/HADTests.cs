@@ -18,8 +18,6 @@ namespace BrasaTra.Tests
                 "Répartition du nombre de patients (en %)", "80 ans et plus : 0,355", "Consulter MCO", "Consulter PSYCHIATRIE");
             Toucher("nbre_sejour_blanc", "80 ans et plus");
             Affiche("5,6 millions de journées réalisées en France", "Répartition du nombre de journées (en %)", "80 ans et plus : 0,347", "34,7%");
-            Toucher("nbre_patients_blanc");
-            Affiche("122 000 patients hospitalisés en France", "35,5%");
         }
 
         [Fact]

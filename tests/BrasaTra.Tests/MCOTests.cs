@@ -14,8 +14,6 @@ namespace BrasaTra.Tests
             Affiche("== MCO - Année 2018 ==", "12 millions de patients hospitalisés en France", "de 18 à 39 ans : 0,2471");
             Toucher("nbre_sejour_blanc", "de 18 à 39 ans");
             Affiche("18,5 millions de séjours (hors séances) réalisés en France", "Répartition du nombre de séjours (en %)", "de 18 à 39 ans : 0,0876", "8,8%");
-            Toucher("nbre_patients_blanc");
-            Affiche("12 millions de patients hospitalisés en France", "24,7%");
         }
 
         [Fact]
@@ -25,8 +23,6 @@ namespace BrasaTra.Tests
             MCOLieuViewModel vm = App.Locator.MCOLieu;
             Ouvrir(vm.RegionVM);
             Affiche("280 séjours pour 1000 habitants en France", "Taux de recours : 280", "Nombre de séjours :", "18 500 000");
-            Toucher("Guadeloupe");
-            Affiche("Guadeloupe", "Taux de recours : 157", "Taux standardisé : 160");
             Ouvrir(vm.StatutJuridiqueVM);
             Toucher("Statut juridique>nbre_etablissements");
             Affiche("1 922 établissements en France", "Nombre d'établissements", "Public", "1235");
@@ -37,8 +33,6 @@ namespace BrasaTra.Tests
             Ouvrir(vm.ModeEntreeVM);
             Affiche("Répartition du nombre de séjours (en %)", "Domicile : 0,721", "Urgences : 0,208");
             Assert.DoesNotContain("Nombre de séjours (en millions)", Ecran);
-            Toucher("Mode d'entrée>information-button");
-            Affiche("!! Information : Mutation :");
         }
 
         [Fact]

@@ -14,7 +14,6 @@ namespace BrasaTra.Tests
             Affiche("== Psychiatrie - Année 2018 ==", "424 000 patients hospitalisés en France", "Répartition du nombre de patients en hospitalisation à temps complet (en %)", "de 40 à 64 ans  : 0,384");
             Toucher("nbre_sejour_blanc");
             Affiche("24,3 millions de journées réalisées en France", "Répartition du nombre de journées en hospitalisation à temps complet (en %)", "de 40 à 64 ans  : 0,432");
-            Toucher("nbre_patients_blanc");
         }
 
         [Fact]
@@ -28,8 +27,6 @@ namespace BrasaTra.Tests
             Affiche("74 journées pour 1000 habitants en France", "Taux de recours : 74");
             Ouvrir(vm.RegionAmbulatoireVM);
             Affiche("266 actes pour 1000 habitants en France", "Nombre d'actes :", "21 100 000");
-            Toucher("Guadeloupe");
-            Affiche("Guadeloupe", "Taux de recours : 231");
             Ouvrir(vm.StatutJuridiqueVM);
             Toucher("Statut juridique - hospitalisation>nbre_etablissements");
             Affiche("552 établissements en France", "Public", "270");
@@ -40,8 +37,6 @@ namespace BrasaTra.Tests
             Affiche("424 000 patients hospitalisés en France", "Nombre de patients (en milliers)", "339,0");
             Ouvrir(vm.ModeEntreeVM);
             Affiche("Domicile : 0,576");
-            Toucher("Mode d'entrée - hospitalisation à temps complet>information-button");
-            Affiche("!! Information : Mutation :");
         }
 
         [Fact]

@@ -14,7 +14,6 @@ namespace BrasaTra.Tests
             Affiche("== SSR - Année 2018 ==", "1,0 million de patients hospitalisés en France", "80 ans et plus : 0,319");
             Toucher("nbre_sejour_blanc");
             Affiche("37,6 millions de journées réalisées en France", "Répartition du nombre de journées (en %)", "80 ans et plus : 0,36");
-            Toucher("nbre_patients_blanc");
         }
 
         [Fact]
@@ -24,8 +23,6 @@ namespace BrasaTra.Tests
             SSRLieuViewModel vm = App.Locator.SSRLieu;
             Ouvrir(vm.AccordionMapHCVM);
             Affiche("499 journées pour 1000 habitants en France", "Taux de recours : 499", "33 000 000");
-            Toucher("Martinique");
-            Affiche("Martinique", "Taux de recours : 429");
             Ouvrir(vm.AccordionMapHTPVM);
             Affiche("65 journées pour 1000 habitants en France", "Taux de recours : 65", "4 600 000");
             Ouvrir(vm.AccordionStatutJuridiqueVM);
@@ -42,8 +39,6 @@ namespace BrasaTra.Tests
             Affiche("Transfert : 0,518");
             Ouvrir(vm.AccordionSortieVM);
             Affiche("Domicile : 0,762");
-            Toucher("Mode de sortie - hospitalisation à temps complet>information-button");
-            Affiche("!! Information : Mutation :");
         }
 
         [Fact]

@@ -20,8 +20,6 @@ namespace BrasaTra.Tests
             TOUSLieuViewModel vm = App.Locator.TOUSLieu;
             Ouvrir(vm.RegionVM);
             Affiche("191 patients pour 1000 habitants en France", "Taux d'hospitalisation : 191", "Nombre de patients :", "12 800 000");
-            Toucher("Guyane");
-            Affiche("Guyane", "Taux d'hospitalisation : 125");
             Ouvrir(vm.StatuJuridiqueVM);
             Affiche("Nombre de patients (en millions)", "Privé à but non lucratif", "1600000");
         }

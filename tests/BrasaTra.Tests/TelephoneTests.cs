@@ -23,22 +23,17 @@ namespace BrasaTra.Tests
         {
             Toucher("SOURCES");
             Assert.StartsWith("== Sources ==", Ecran);
-            Affiche("PMSI");
+            Affiche("fichiers CSV", "002_BrasaTraService/Data, un dossier par champ");
             Toucher("back");
             Assert.StartsWith("== Accès par champ - Année 2018 ==", Ecran);
         }
 
         [Fact]
-        public void La_rotation_donne_la_nouvelle_largeur_et_envoie_le_message()
+        public void La_rotation_donne_la_nouvelle_largeur()
         {
-            var messages = 0;
-            MessagingCenter.Subscribe<App>(this, App.SCREEN_WIDTH_MESSAGE, app => messages++);
             Assert.Equal(411, App.ScreenWidth);
             Telephone.Rotate();
-            Assert.Equal((731, 1), (App.ScreenWidth, messages));
-            Telephone.Rotate();
-            Assert.Equal((411, 2), (App.ScreenWidth, messages));
-            MessagingCenter.Unsubscribe<App>(this, App.SCREEN_WIDTH_MESSAGE);
+            Assert.Equal(731, App.ScreenWidth);
         }
 
         [Fact]

@@ -33,16 +33,13 @@ namespace Android.Content.PM
     [Flags]
     public enum ConfigChanges { Orientation = 0x80, ScreenSize = 0x400 }
 
-    public enum ScreenOrientation { Unspecified = -1, Landscape = 0, Portrait = 1 }
+    public enum ScreenOrientation { Portrait = 1 }
 }
 
 namespace Android.Content.Res
 {
-    public enum Orientation { Undefined = 0, Portrait = 1, Landscape = 2 }
-
     public class Configuration
     {
-        public Orientation Orientation { get; set; }
     }
 
     /// <summary>The device's resources: the screen's metrics and configuration.</summary>

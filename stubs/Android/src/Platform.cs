@@ -29,13 +29,11 @@ namespace Xamarin.Forms.Platform.Android
 {
     public class ElementChangedEventArgs<TElement> : EventArgs where TElement : Element
     {
-        public ElementChangedEventArgs(TElement oldElement, TElement newElement)
+        public ElementChangedEventArgs(TElement newElement)
         {
-            OldElement = oldElement;
             NewElement = newElement;
         }
 
-        public TElement OldElement { get; private set; }
         public TElement NewElement { get; private set; }
     }
 
@@ -53,9 +51,8 @@ namespace Xamarin.Forms.Platform.Android
 
         public void SetElement(VisualElement element)
         {
-            var oldElement = Element;
             Element = (TView)element;
-            OnElementChanged(new ElementChangedEventArgs<TView>(oldElement, Element));
+            OnElementChanged(new ElementChangedEventArgs<TView>(Element));
         }
 
         protected virtual void OnElementChanged(ElementChangedEventArgs<TView> e)
@@ -77,7 +74,6 @@ namespace Xamarin.Forms.Platform.Android
             {
                 SetNativeControl(new TextView(Forms.Context));
             }
-            Control.Text = e.NewElement?.Text;
         }
     }
 

@@ -33,7 +33,6 @@ namespace Android.Widget
         {
         }
 
-        public string Text { get; set; }
         public Android.Graphics.Typeface Typeface { get; set; }
     }
 }

@@ -7,19 +7,17 @@ namespace GalaSoft.MvvmLight.Command
     public class RelayCommand : ICommand
     {
         readonly Action _execute;
-        readonly Func<bool> _canExecute;
 
-        public RelayCommand(Action execute, Func<bool> canExecute = null)
+        public RelayCommand(Action execute)
         {
-            _execute = execute ?? throw new ArgumentNullException(nameof(execute));
-            _canExecute = canExecute;
+            _execute = execute;
         }
 
         public event EventHandler CanExecuteChanged;
 
         public bool CanExecute(object parameter)
         {
-            return _canExecute == null || _canExecute();
+            return true;
         }
 
         public void Execute(object parameter)
@@ -31,19 +29,17 @@ namespace GalaSoft.MvvmLight.Command
     public class RelayCommand<T> : ICommand
     {
         readonly Action<T> _execute;
-        readonly Func<T, bool> _canExecute;
 
-        public RelayCommand(Action<T> execute, Func<T, bool> canExecute = null)
+        public RelayCommand(Action<T> execute)
         {
-            _execute = execute ?? throw new ArgumentNullException(nameof(execute));
-            _canExecute = canExecute;
+            _execute = execute;
         }
 
         public event EventHandler CanExecuteChanged;
 
         public bool CanExecute(object parameter)
         {
-            return _canExecute == null || _canExecute((T)parameter);
+            return true;
         }
 
         public void Execute(object parameter)

@@ -38,7 +38,7 @@ namespace Phone
         /// <summary>A phone of 1080 x 1920 pixels at 420 dpi, held upright.</summary>
         public string Start()
         {
-            SetScreen(1080, 1920, Orientation.Portrait);
+            SetScreen(1080, 1920);
             ActivityThread.Launch(Assembly.Load("BrasaTra.Droid"));
             return Screen();
         }
@@ -46,7 +46,7 @@ namespace Phone
         public string Rotate()
         {
             var metrics = Resources.System.DisplayMetrics;
-            SetScreen(metrics.HeightPixels, metrics.WidthPixels, metrics.WidthPixels < metrics.HeightPixels ? Orientation.Landscape : Orientation.Portrait);
+            SetScreen(metrics.HeightPixels, metrics.WidthPixels);
             ActivityThread.Top.OnConfigurationChanged(Resources.System.Configuration);
             return Screen();
         }
@@ -92,7 +92,7 @@ namespace Phone
             var text = string.Join(Environment.NewLine, _lines.Select(l => new string(' ', 2 * l.Depth) + l.Text));
             foreach (var alert in _alerts.ToList())
             {
-                text += Environment.NewLine + "!! " + alert.Title + " : " + alert.Message + " [" + (alert.Accept ?? alert.Cancel) + "]";
+                text += Environment.NewLine + "!! " + alert.Title + " : " + alert.Message + " [" + alert.Cancel + "]";
                 alert.SetResult(false);
                 _alerts.Remove(alert);
             }
@@ -108,12 +108,11 @@ namespace Phone
             }
         }
 
-        static void SetScreen(int width, int height, Orientation orientation)
+        static void SetScreen(int width, int height)
         {
             Resources.System.DisplayMetrics.WidthPixels = width;
             Resources.System.DisplayMetrics.HeightPixels = height;
             Resources.System.DisplayMetrics.Density = 2.625f;
-            Resources.System.Configuration.Orientation = orientation;
         }
 
         int Find(string text, int from)

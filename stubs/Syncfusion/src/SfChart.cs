@@ -8,14 +8,13 @@ using Xamarin.Forms;
 
 namespace Syncfusion.SfChart.XForms
 {
-    public enum ChartColorPalette { Metro, Custom }
+    public enum ChartColorPalette { Custom }
 
     public class ChartColorModel : Element
     {
         public static readonly BindableProperty CustomBrushesProperty = BindableProperty.Create("CustomBrushes", typeof(IList<Color>), typeof(ChartColorModel));
 
         public ChartColorPalette Palette { get; set; }
-        public IList<Color> CustomBrushes { get { return (IList<Color>)GetValue(CustomBrushesProperty); } set { SetValue(CustomBrushesProperty, value); } }
     }
 
     public abstract class ChartSeries : Element
@@ -46,8 +45,6 @@ namespace Syncfusion.SfChart.XForms
 
     public class ChartSelectionEventArgs : EventArgs
     {
-        public ChartSeries SelectedSeries { get; set; }
-        public int SelectedDataPointIndex { get; set; }
     }
 
     public class SfChart : View
@@ -69,7 +66,7 @@ namespace Syncfusion.SfChart.XForms
         public void SelectDataPoint(ChartSeries series, int index)
         {
             series.SelectedDataPointIndex = index;
-            SelectionChanged?.Invoke(this, new ChartSelectionEventArgs { SelectedSeries = series, SelectedDataPointIndex = index });
+            SelectionChanged?.Invoke(this, new ChartSelectionEventArgs());
         }
     }
 }

@@ -13,9 +13,6 @@ namespace Syncfusion.SfMaps.XForms
     {
         public static readonly BindableProperty ShapeFillProperty = BindableProperty.Create("ShapeFill", typeof(Color), typeof(ShapeSetting), Color.Default);
         public static readonly BindableProperty SelectedShapeColorProperty = BindableProperty.Create("SelectedShapeColor", typeof(Color), typeof(ShapeSetting), Color.Default);
-
-        public Color ShapeFill { get { return (Color)GetValue(ShapeFillProperty); } set { SetValue(ShapeFillProperty, value); } }
-        public Color SelectedShapeColor { get { return (Color)GetValue(SelectedShapeColorProperty); } set { SetValue(SelectedShapeColorProperty, value); } }
     }
 
     public class ShapeFileLayer : Element

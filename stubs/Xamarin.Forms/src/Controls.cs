@@ -9,11 +9,11 @@ using System.Windows.Input;
 namespace Xamarin.Forms
 {
     [Flags]
-    public enum FontAttributes { None = 0, Bold = 1, Italic = 2 }
+    public enum FontAttributes { None = 0, Bold = 1 }
 
-    public enum TextAlignment { Start, Center, End }
+    public enum TextAlignment { Start, Center }
 
-    public enum Aspect { AspectFit, AspectFill, Fill }
+    public enum Aspect { AspectFit }
 
     public class Label : View
     {
@@ -28,7 +28,6 @@ namespace Xamarin.Forms
         public Color TextColor { get { return (Color)GetValue(TextColorProperty); } set { SetValue(TextColorProperty, value); } }
         public FontAttributes FontAttributes { get { return (FontAttributes)GetValue(FontAttributesProperty); } set { SetValue(FontAttributesProperty, value); } }
         public double FontSize { get { return (double)GetValue(FontSizeProperty); } set { SetValue(FontSizeProperty, value); } }
-        public TextAlignment HorizontalTextAlignment { get { return (TextAlignment)GetValue(HorizontalTextAlignmentProperty); } set { SetValue(HorizontalTextAlignmentProperty, value); } }
         public FormattedString FormattedText { get { return (FormattedString)GetValue(FormattedTextProperty); } set { SetValue(FormattedTextProperty, value); } }
     }
 
@@ -54,22 +53,15 @@ namespace Xamarin.Forms
         public static readonly BindableProperty TextColorProperty = BindableProperty.Create("TextColor", typeof(Color), typeof(Button), Color.Default);
         public static readonly BindableProperty FontSizeProperty = BindableProperty.Create("FontSize", typeof(double), typeof(Button), -1d);
         public static readonly BindableProperty BorderRadiusProperty = BindableProperty.Create("BorderRadius", typeof(int), typeof(Button), 5);
-        public static readonly BindableProperty CommandProperty = BindableProperty.Create("Command", typeof(ICommand), typeof(Button));
 
         public event EventHandler Clicked;
 
         public string Text { get { return (string)GetValue(TextProperty); } set { SetValue(TextProperty, value); } }
         public Color TextColor { get { return (Color)GetValue(TextColorProperty); } set { SetValue(TextColorProperty, value); } }
-        public ICommand Command { get { return (ICommand)GetValue(CommandProperty); } set { SetValue(CommandProperty, value); } }
-        public object CommandParameter { get; set; }
 
         /// <summary>The host's click.</summary>
         public void SendClicked()
         {
-            if (Command != null && Command.CanExecute(CommandParameter))
-            {
-                Command.Execute(CommandParameter);
-            }
             Clicked?.Invoke(this, EventArgs.Empty);
         }
     }
@@ -84,7 +76,6 @@ namespace Xamarin.Forms
 
     public class BoxView : View
     {
-        public Color Color { get; set; }
     }
 
     public interface IGestureRecognizer
@@ -167,7 +158,6 @@ namespace Xamarin.Forms
         public IEnumerable ItemsSource { get { return (IEnumerable)GetValue(ItemsSourceProperty); } set { SetValue(ItemsSourceProperty, value); } }
         public DataTemplate ItemTemplate { get; set; }
         public object SelectedItem { get; set; }
-        public bool HasUnevenRows { get; set; }
 
         /// <summary>The host's tap on the row showing the item at that index.</summary>
         public void NotifyRowTapped(int index)

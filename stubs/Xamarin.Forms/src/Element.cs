@@ -340,17 +340,11 @@ namespace Xamarin.Forms
         public static readonly BindableProperty TitleProperty = BindableProperty.Create("Title", typeof(string), typeof(Page));
 
         public string Title { get { return (string)GetValue(TitleProperty); } set { SetValue(TitleProperty, value); } }
-        public Thickness Padding { get; set; }
-
-        public Task DisplayAlert(string title, string message, string cancel)
-        {
-            return DisplayAlert(title, message, null, cancel);
-        }
 
         /// <summary>Sends the alert to the platform, which shows it and sets the answer.</summary>
-        public Task<bool> DisplayAlert(string title, string message, string accept, string cancel)
+        public Task DisplayAlert(string title, string message, string cancel)
         {
-            var args = new AlertArguments(title, message, accept, cancel);
+            var args = new AlertArguments(title, message, cancel);
             MessagingCenter.Send(this, AlertSignalName, args);
             return args.Result.Task;
         }
@@ -358,18 +352,16 @@ namespace Xamarin.Forms
 
     public sealed class AlertArguments
     {
-        public AlertArguments(string title, string message, string accept, string cancel)
+        public AlertArguments(string title, string message, string cancel)
         {
             Title = title;
             Message = message;
-            Accept = accept;
             Cancel = cancel;
             Result = new TaskCompletionSource<bool>();
         }
 
         public string Title { get; private set; }
         public string Message { get; private set; }
-        public string Accept { get; private set; }
         public string Cancel { get; private set; }
         public TaskCompletionSource<bool> Result { get; private set; }
 
@@ -397,7 +389,6 @@ namespace Xamarin.Forms
         Task PushAsync(Page page);
         Task PushAsync(Page page, bool animated);
         Task<Page> PopAsync();
-        Task<Page> PopAsync(bool animated);
     }
 
     public class NavigationPage : Page, INavigation
@@ -437,11 +428,6 @@ namespace Xamarin.Forms
             page.Parent = null;
             OnPropertyChanged(nameof(CurrentPage));
             return Task.FromResult(page);
-        }
-
-        public Task<Page> PopAsync(bool animated)
-        {
-            return PopAsync();
         }
     }
 
@@ -489,19 +475,9 @@ namespace Xamarin.Forms
             Deliver(typeof(TSender), typeof(TArgs), sender, message, args);
         }
 
-        public static void Subscribe<TSender>(object subscriber, string message, Action<TSender> callback, TSender source = null) where TSender : class
-        {
-            Add(subscriber, message, typeof(TSender), null, (s, a) => { if (source == null || s == source) callback((TSender)s); });
-        }
-
         public static void Subscribe<TSender, TArgs>(object subscriber, string message, Action<TSender, TArgs> callback, TSender source = null) where TSender : class
         {
             Add(subscriber, message, typeof(TSender), typeof(TArgs), (s, a) => { if (source == null || s == source) callback((TSender)s, (TArgs)a); });
-        }
-
-        public static void Unsubscribe<TSender>(object subscriber, string message) where TSender : class
-        {
-            Subscriptions.RemoveAll(s => s.Subscriber.Target == subscriber && s.Message == message && s.SenderType == typeof(TSender) && s.ArgsType == null);
         }
 
         static void Add(object subscriber, string message, Type senderType, Type argsType, Action<object, object> callback)

@@ -76,10 +76,8 @@ namespace Xamarin.Forms
     {
         public Style(Type targetType)
         {
-            TargetType = targetType;
         }
 
-        public Type TargetType { get; private set; }
         public IList<Setter> Setters { get; } = new List<Setter>();
     }
 
@@ -104,30 +102,13 @@ namespace Xamarin.Forms
 
     public struct Thickness
     {
-        public Thickness(double uniformSize) : this(uniformSize, uniformSize, uniformSize, uniformSize)
+        public Thickness(double horizontalSize, double verticalSize)
         {
         }
-
-        public Thickness(double horizontalSize, double verticalSize) : this(horizontalSize, verticalSize, horizontalSize, verticalSize)
-        {
-        }
-
-        public Thickness(double left, double top, double right, double bottom)
-        {
-            Left = left;
-            Top = top;
-            Right = right;
-            Bottom = bottom;
-        }
-
-        public double Left { get; }
-        public double Top { get; }
-        public double Right { get; }
-        public double Bottom { get; }
 
         public static implicit operator Thickness(double uniformSize)
         {
-            return new Thickness(uniformSize);
+            return new Thickness();
         }
     }
 
@@ -155,7 +136,7 @@ namespace Xamarin.Forms
         public GridLength Width { get; set; }
     }
 
-    public enum TargetIdiom { Unsupported, Phone, Tablet, Desktop }
+    public enum TargetIdiom { Unsupported, Phone, Tablet }
 
     public static class Device
     {
@@ -196,7 +177,7 @@ namespace Xamarin.Forms.Xaml
     }
 
     [Flags]
-    public enum XamlCompilationOptions { Skip = 1, Compile = 2 }
+    public enum XamlCompilationOptions { Compile = 2 }
 
     [AttributeUsage(AttributeTargets.Assembly | AttributeTargets.Module | AttributeTargets.Class)]
     public sealed class XamlCompilationAttribute : Attribute

@@ -7,7 +7,6 @@ namespace BrasaTra.View.Composant
         // Une ligne par LinkElement : son libellé dans sa couleur et sa flèche
         void InitializeComponent()
         {
-            HasUnevenRows = true;
             ItemTemplate = new DataTemplate(() =>
             {
                 var label = Layouts.Text("LinkLabel", true);

@@ -16,7 +16,6 @@ namespace BrasaTra.View.Pages
             closeIcon.GestureRecognizers.Add(closeTap);
             var list = new ListView
             {
-                HasUnevenRows = true,
                 ItemTemplate = new DataTemplate(() => new ViewCell
                 {
                     View = new StackLayout { Orientation = StackOrientation.Horizontal, Children = { Layouts.Text("Code", true), Layouts.Text("Description") } }

@@ -13,10 +13,8 @@ namespace BrasaTra.View.Pages
             {
                 Children =
                 {
-                    new CustomLabel { Text = "Les chiffres de l'année 2018 sont issus des bases nationales du PMSI, exploitées par l'ATIH :", FontAttributes = FontAttributes.Bold },
-                    new CustomLabel { Text = "MCO, HAD et SSR : PMSI-MCO, PMSI-HAD et PMSI-SSR" },
-                    new CustomLabel { Text = "Psychiatrie : RIM-P (recueil d'informations médicalisé en psychiatrie)" },
-                    new CustomLabel { Text = "Population : estimations de population de l'INSEE" }
+                    new CustomLabel { Text = "Les chiffres de l'année 2018 sont lus dans les fichiers CSV du projet :", FontAttributes = FontAttributes.Bold },
+                    new CustomLabel { Text = "002_BrasaTraService/Data, un dossier par champ (HAD, MCO, SSR, PSY, TOUS)" }
                 }
             };
         }
