@@ -475,14 +475,9 @@ namespace Xamarin.Forms
             Deliver(typeof(TSender), typeof(TArgs), sender, message, args);
         }
 
-        public static void Subscribe<TSender, TArgs>(object subscriber, string message, Action<TSender, TArgs> callback, TSender source = null) where TSender : class
+        public static void Subscribe<TSender, TArgs>(object subscriber, string message, Action<TSender, TArgs> callback) where TSender : class
         {
-            Add(subscriber, message, typeof(TSender), typeof(TArgs), (s, a) => { if (source == null || s == source) callback((TSender)s, (TArgs)a); });
-        }
-
-        static void Add(object subscriber, string message, Type senderType, Type argsType, Action<object, object> callback)
-        {
-            Subscriptions.Add(new Subscription { Subscriber = new WeakReference(subscriber), Message = message, SenderType = senderType, ArgsType = argsType, Callback = callback });
+            Subscriptions.Add(new Subscription { Subscriber = new WeakReference(subscriber), Message = message, SenderType = typeof(TSender), ArgsType = typeof(TArgs), Callback = (s, a) => callback((TSender)s, (TArgs)a) });
         }
 
         static void Deliver(Type senderType, Type argsType, object sender, string message, object args)
