@@ -1,5 +1,4 @@
 using System.Linq;
-using Android.Widget;
 using BrasaTra.Droid;
 using BrasaTra.View.Composant;
 using Xamarin.Forms;

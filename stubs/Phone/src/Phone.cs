@@ -2,7 +2,6 @@
 // marked MainLauncher, prints the screen as indented text and taps what shows a text, as a
 // finger would. `back` is the back button, `rotate` turns the phone.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;

@@ -1,7 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.Collections.ObjectModel;
-using BrasaTra.BusinessEntity.BusinessObject;
 using BrasaTra.BusinessEntity.Utilities;
 using BrasaTra.Helper;
 using BrasaTra.ListElement;
