@@ -37,6 +37,14 @@ namespace BrasaTra.Tests
         }
 
         [Theory]
+        [InlineData("Décès", ParcoursEnum.Deces)]
+        [InlineData("", ParcoursEnum.NonRenseigne)]
+        public void ParcoursConverter_lit_les_parcours(string texte, ParcoursEnum attendu)
+        {
+            Assert.Equal(attendu, new ParcoursConverter().ConvertFromString(texte, null, null));
+        }
+
+        [Theory]
         [InlineData("10%", IK.IK_10)]
         [InlineData("0.5", IK.IK_50)]
         [InlineData("1", IK.IK_100)]

@@ -84,7 +84,7 @@ namespace BrasaTra.BusinessEntity.Utilities
                     return ParcoursEnum.NonRenseigne;
 
                 default:
-                    return string.Empty;
+                    return ParcoursEnum.NonRenseigne;
             }
         }
 
