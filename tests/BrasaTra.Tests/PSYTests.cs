@@ -44,6 +44,7 @@ namespace BrasaTra.Tests
         {
             Toucher("PSY", "Motifs");
             PSYMotifViewModel vm = App.Locator.PSYMotif;
+            Assert.Equal(new[] { vm.DiagHCVM, vm.DiagAmbuVM, vm.TypeHospitalisationVM }, vm.ListAccordion);
             Ouvrir(vm.DiagHCVM);
             Remettre(vm.DiagHCToggle);
             Affiche("424 000 patients hospitalisés en France", "F2 - Schizophrénie, troubles schizotypiques et troubles délirants", "82,1");

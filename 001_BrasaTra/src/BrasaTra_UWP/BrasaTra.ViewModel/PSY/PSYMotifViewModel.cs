@@ -74,7 +74,6 @@ namespace BrasaTra.ViewModel.PSY
 
             DiagAmbuListVM = new CustomListViewModel(DiagAmbuVM);
             DiagAmbuListVM.SourceDataDictionary = ConvertListFromDiag(listDiag);
-            ListAccordion.Add(DiagAmbuVM);
         }
 
         private void DiagInformation()

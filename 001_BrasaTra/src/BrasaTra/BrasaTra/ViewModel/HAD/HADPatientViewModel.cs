@@ -8,6 +8,9 @@ using System.Windows;
 using System.Collections.ObjectModel;
 using BrasaTra.Service.Concrete;
 using BrasaTra.View.Pages.HAD;
+using BrasaTra.View.Pages.MCO;
+using BrasaTra.View.Pages.SSR;
+using BrasaTra.View.Pages.PSY;
 using BrasaTra.BusinessEntity.BusinessObject;
 using BrasaTra.BusinessEntity.Utilities;
 using BrasaTra.ViewModel.Base;
@@ -62,9 +65,9 @@ namespace BrasaTra.ViewModel.HAD
         {
             LinkSource = new ObservableCollection<LinkElement>();
 
-            LinkSource.Add(new LinkElement() { LinkLabel = "Consulter MCO", ColorLabel = ColorsUtilities.GetColor(ColorTheme.OrangeMCO), Page = typeof(HADPage), LinkImageSource = ImageSource.FromResource("BrasaTra.Image.Icons.fleches.up-arrow.png") });
-            LinkSource.Add(new LinkElement() { LinkLabel = "Consulter SSR", ColorLabel = ColorsUtilities.GetColor(ColorTheme.VertSSR), Page = typeof(HADPage), LinkImageSource = ImageSource.FromResource("BrasaTra.Image.Icons.fleches.up-arrow.png") });
-            LinkSource.Add(new LinkElement() { LinkLabel = "Consulter PSYCHIATRIE", ColorLabel = ColorsUtilities.GetColor(ColorTheme.TurquoisePSY), Page = typeof(HADPage), LinkImageSource = ImageSource.FromResource("BrasaTra.Image.Icons.fleches.up-arrow.png") });
+            LinkSource.Add(new LinkElement() { LinkLabel = "Consulter MCO", ColorLabel = ColorsUtilities.GetColor(ColorTheme.OrangeMCO), Page = typeof(MCOPage), LinkImageSource = ImageSource.FromResource("BrasaTra.Image.Icons.fleches.up-arrow.png") });
+            LinkSource.Add(new LinkElement() { LinkLabel = "Consulter SSR", ColorLabel = ColorsUtilities.GetColor(ColorTheme.VertSSR), Page = typeof(SSRPage), LinkImageSource = ImageSource.FromResource("BrasaTra.Image.Icons.fleches.up-arrow.png") });
+            LinkSource.Add(new LinkElement() { LinkLabel = "Consulter PSYCHIATRIE", ColorLabel = ColorsUtilities.GetColor(ColorTheme.TurquoisePSY), Page = typeof(PSYPage), LinkImageSource = ImageSource.FromResource("BrasaTra.Image.Icons.fleches.up-arrow.png") });
 
         }
         #endregion

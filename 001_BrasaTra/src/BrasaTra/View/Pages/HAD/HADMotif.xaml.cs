@@ -52,6 +52,7 @@ namespace BrasaTra.View.Pages.HAD
             if (e.PropertyName == "ItemSourceProperty" &&ItemSource!=null)
             {
                 IKGraph.Children.Clear();
+                Legend.Children.Clear();
                 SetRow();
                 SetLegend();
 

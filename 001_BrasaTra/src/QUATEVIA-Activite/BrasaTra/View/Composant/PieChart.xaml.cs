@@ -45,6 +45,10 @@ namespace BrasaTra.View.Composant
             if (buttons.Count != 0)
             {
                 buttons.Clear();
+                grid.Children.Clear();
+                gridLayout.Children.Remove(tooltip);
+                tooltip = null;
+                lastIndex = -1;
             }
 
             for (var i = 0; i < _vm.PieSeriesData.Count(); i++)

@@ -1,6 +1,9 @@
 using System;
 using BrasaTra.ListElement;
 using BrasaTra.Service;
+using BrasaTra.View.Pages.MCO;
+using BrasaTra.View.Pages.PSY;
+using BrasaTra.View.Pages.SSR;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -28,6 +31,18 @@ namespace BrasaTra.View.Pages.HAD
             if (element.Page == typeof(HADPage))
             {
                 Navigation.PushAsync(new HADPage());
+            }
+            else if (element.Page == typeof(MCOPage))
+            {
+                Navigation.PushAsync(new MCOPage());
+            }
+            else if (element.Page == typeof(SSRPage))
+            {
+                Navigation.PushAsync(new SSRPage());
+            }
+            else if (element.Page == typeof(PSYPage))
+            {
+                Navigation.PushAsync(new PSYPage());
             }
         }
     }
