@@ -32,6 +32,46 @@ namespace BrasaTra.Tests
         }
 
         [Fact]
+        public void Lieux_montre_la_carte_le_statut_juridique_et_les_modes()
+        {
+            Toucher("HAD", "Lieux");
+            HADLieuViewModel vm = App.Locator.HADLieu;
+            Ouvrir(vm.RegionVM);
+            Affiche("84 journées pour 1000 habitants en France", "Total France (hors Mayotte, Iles du Nord, TOM et patients étrangers)",
+                "Taux de recours : 84", "Nombre de journées :", "5 600 000");
+            Toucher("Réunion");
+            Affiche("La Réunion", "Taux de recours : 130", "Taux standardisé : 158", "187 000");
+            Ouvrir(vm.StatutJuridiqueVM);
+            Toucher("Statut juridique>nbre_etablissements");
+            Affiche("288 établissements en France", "Nombre d'établissements", "Privé à but non lucratif", "128");
+            Assert.DoesNotContain("La Réunion", Ecran);
+            Toucher("nbre_patients_blanc");
+            Affiche("122 000 patients hospitalisés en France", "Nombre de patients (en milliers)", "39,8");
+            Toucher("nbre_sejour_blanc");
+            Affiche("5,6 millions de journées réalisées en France", "Nombre de journées (en millions)", "2,8");
+            Ouvrir(vm.ModeSortieVM);
+            Affiche("Répartition du nombre de séjours terminés (en %)", "Domicile : 0,598");
+            Toucher("Mode de sortie>information-button");
+            Affiche("!! Information : Mutation :");
+        }
+
+        [Fact]
+        public void Motifs_montre_les_IK_les_MPP_et_les_IK_par_classe_d_age()
+        {
+            Toucher("HAD", "Motifs");
+            HADMotifViewModel vm = App.Locator.HADMotif;
+            Ouvrir(vm.IKVM);
+            Affiche("5,6 millions de journées réalisées en France", "IK 10% Le patient est moribond, le processus fatal progressant rapidement", "0,8 %", "IK 30% Le patient est sévèrement handicapé", "24,1 %", "IK 100%");
+            Ouvrir(vm.MPPVM);
+            Affiche("Les 10 modes de prise en charge principaux les plus fréquents en nombre de journées", "Soins palliatifs", "27,9 %");
+            Ouvrir(vm.IKByAVM);
+            Affiche("10-20%", "90-100%", "de 0 à 4 ans", "31,0 %", "80 ans et plus", "53,0 %");
+            vm.IKClasseAgeList = new ObservableCollection<StackBar>(vm.IKClasseAgeList);
+            Ecran = Telephone.Screen();
+            Assert.Single(Regex.Matches(Ecran, "10-20%"));
+        }
+
+        [Fact]
         public void Un_camembert_qui_change_de_donnees_ne_montre_que_les_nouvelles()
         {
             var camembert = new PieChart { BindingContext = App.Locator.HADPatient.ChartVM };
@@ -43,17 +83,6 @@ namespace BrasaTra.Tests
             Toucher("Décès");
             Affiche("Décès", "12,3%");
             Assert.DoesNotContain("80 ans et plus", Ecran);
-        }
-
-        [Fact]
-        public void Les_IK_par_classe_d_age_rechargees_n_ont_qu_une_legende()
-        {
-            Toucher("HAD", "Motifs");
-            HADMotifViewModel vm = App.Locator.HADMotif;
-            Ouvrir(vm.IKByAVM);
-            vm.IKClasseAgeList = new ObservableCollection<StackBar>(vm.IKClasseAgeList);
-            Ecran = Telephone.Screen();
-            Assert.Single(Regex.Matches(Ecran, "10-20%"));
         }
 
         [Fact]
