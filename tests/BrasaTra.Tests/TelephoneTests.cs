@@ -22,7 +22,7 @@ namespace BrasaTra.Tests
         {
             Toucher("SOURCES");
             Assert.StartsWith("== Sources ==", Ecran);
-            Affiche("fichiers CSV", "002_BrasaTraService/Data, un dossier par champ");
+            Affiche("fichiers CSV", "BrasaTra.Service/Data, un dossier par champ");
             Toucher("back");
             Assert.StartsWith("== Accès par champ - Année 2018 ==", Ecran);
         }
