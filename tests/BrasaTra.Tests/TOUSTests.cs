@@ -20,7 +20,7 @@ namespace BrasaTra.Tests
             TOUSLieuViewModel vm = App.Locator.TOUSLieu;
             Ouvrir(vm.RegionVM);
             Affiche("191 patients pour 1000 habitants en France", "Taux d'hospitalisation : 191", "Nombre de patients :", "12 800 000");
-            Ouvrir(vm.StatuJuridiqueVM);
+            Ouvrir(vm.StatutJuridiqueVM);
             Affiche("Nombre de patients (en millions)", "Privé à but non lucratif", "1600000");
         }
     }

@@ -261,7 +261,7 @@ namespace BrasaTra.ViewModel.Composant
         {
             SourceDataDictionary.Clear();
 
-            var datasource_pub = new ObservableCollection<CustomListViewElement>();
+            var datasource_etab = new ObservableCollection<CustomListViewElement>();
             var datasource_patient = new ObservableCollection<CustomListViewElement>();
             var datasource_jh = new ObservableCollection<CustomListViewElement>();
 
@@ -271,7 +271,7 @@ namespace BrasaTra.ViewModel.Composant
 
             foreach (var element in list)
             {
-                var pubElement = new CustomListViewElement
+                var etabElement = new CustomListViewElement
                 {
                     Libelle = element.Statut,
                     BarWidth = (element.NbrEtablissement.Courant / etabMax) * (App.ScreenWidth * 0.75),
@@ -296,12 +296,12 @@ namespace BrasaTra.ViewModel.Composant
                 };
 
 
-                datasource_pub.Add(pubElement);
+                datasource_etab.Add(etabElement);
                 datasource_patient.Add(patientElement);
                 datasource_jh.Add(jhElement);
             }
 
-            SourceDataDictionary.Add(UniteCompteEnum.Etablissement, datasource_pub);
+            SourceDataDictionary.Add(UniteCompteEnum.Etablissement, datasource_etab);
             SourceDataDictionary.Add(UniteCompteEnum.Patient, datasource_patient);
             SourceDataDictionary.Add(UniteCompteEnum.Journee, datasource_jh);
             SourceDataDictionary.Add(UniteCompteEnum.Sejour, datasource_jh);

@@ -137,10 +137,10 @@ namespace BrasaTra.ViewModel.HAD
 			try
 			{
 				service = new HADService();
-				InitilizeRegion();
-				InitilizeStatutJuridique();
-				InitilizeModeEntree();
-				InitilizeModeSortie();
+				InitializeRegion();
+				InitializeStatutJuridique();
+				InitializeModeEntree();
+				InitializeModeSortie();
 			}
 			catch (Exception e)
 			{
@@ -148,7 +148,7 @@ namespace BrasaTra.ViewModel.HAD
 			}
 		}
 
-		private void InitilizeModeSortie()
+		private void InitializeModeSortie()
 		{
 			ModeSortieVM = new AccordionViewModel(this, "HAD");
 			ModeSortieVM.HeaderTitle = "Mode de sortie";
@@ -167,7 +167,7 @@ namespace BrasaTra.ViewModel.HAD
 			ModeSortieChartVM.ColorModel = ColorsUtilities.GetDefaulListcolor();
 		}
 
-		private void InitilizeModeEntree()
+		private void InitializeModeEntree()
 		{
 			ModeEntreeVM = new AccordionViewModel(this, "HAD");
 			ModeEntreeVM.HeaderTitle = "Mode d'entrée";
@@ -207,7 +207,7 @@ namespace BrasaTra.ViewModel.HAD
 			return listElement;
 		}
 
-		private void InitilizeStatutJuridique()
+		private void InitializeStatutJuridique()
 		{
 			StatutJuridiqueVM = new AccordionViewModel(this, "HAD");
 			StatutJuridiqueVM.HeaderTitle = "Statut juridique";
@@ -227,14 +227,12 @@ namespace BrasaTra.ViewModel.HAD
 
 			StatutJuridiqueListVM = new CustomListViewModel(StatutJuridiqueVM);
 
-			var TmpStatutJuridique = service.GetStatutJuridique();
-
-			StatutJuridiqueListVM.ConvertFromStatutJuridique(TmpStatutJuridique,1000);
+			StatutJuridiqueListVM.ConvertFromStatutJuridique(service.GetStatutJuridique(),1000);
 			ListAccordion.Add(StatutJuridiqueVM);
 		}
 
 
-		private void InitilizeRegion()
+		private void InitializeRegion()
 		{
 			RegionVM = new AccordionViewModel(this, "HAD")
 			{
@@ -252,8 +250,7 @@ namespace BrasaTra.ViewModel.HAD
 			};
 			ListAccordion.Add(RegionVM);
 			RegionMapVM = new MapViewModel(RegionVM);
-			var ListRegion = service.GetRegion();
-			RegionMapVM.ItemSource = RegionUtilities.ConvertOURegionRegionData(ListRegion);
+			RegionMapVM.ItemSource = RegionUtilities.ConvertOURegionRegionData(service.GetRegion());
 		}
 	}
 }

@@ -120,8 +120,7 @@ namespace BrasaTra.ViewModel.HAD
 				})
 			};
 			IKClasseAgeList = new ObservableCollection<StackBar>();
-			List<QUOIIKClasseAge> tmpList = Service.GetHADIKbyClasseDAge();
-			foreach (QUOIIKClasseAge classeAge in tmpList)
+			foreach (QUOIIKClasseAge classeAge in Service.GetHADIKbyClasseDAge())
 			{
 				List<StackChartElement> elements = new List<StackChartElement>();
 				foreach (IKClasseAgeStruct s in classeAge.ListValue)
@@ -235,7 +234,7 @@ namespace BrasaTra.ViewModel.HAD
 
 
 			MPPListVM = new CustomListViewModel(MPPVM);
-			MPPListVM.ListSource = new ObservableCollection<CustomListViewElement>(ConvertQUOIMPPToListELement(QuoiMpp));
+			MPPListVM.ListSource = new ObservableCollection<CustomListViewElement>(ConvertQUOIMPPToListElement(QuoiMpp));
 		}
 		private void GoMPPDetail()
 		{
@@ -364,7 +363,7 @@ namespace BrasaTra.ViewModel.HAD
 			(Application.Current.MainPage).Navigation.PushAsync(new InformationPageTypeList(viewModel));
 		}
 
-		private List<CustomListViewElement> ConvertQUOIMPPToListELement(List<QUOIMPP> list)
+		private List<CustomListViewElement> ConvertQUOIMPPToListElement(List<QUOIMPP> list)
 		{
 			List<CustomListViewElement> listElement = new List<CustomListViewElement>();
 			double maxValue = list.Select(s => s.PartActivites.Courant).Max();

@@ -174,7 +174,7 @@ namespace BrasaTra.ViewModel.MCO
         private void InitDoacAccordion()
         {
 
-            List<QUOIDoAc> librairieDOAC = service.GetDoAc();
+            List<QUOIDoAc> listDoAc = service.GetDoAc();
             DoAcVM = new AccordionViewModel(this, "MCO")
             {
                 InformationCommand = new RelayCommand(() =>
@@ -189,7 +189,7 @@ namespace BrasaTra.ViewModel.MCO
             };
 
             DoAcListVM = new CustomListViewModel(DoAcVM);
-            DoAcListVM.ConvertFromDOAC(librairieDOAC);
+            DoAcListVM.ConvertFromDOAC(listDoAc);
 
             DoAcListVM.ItemSelectedCommand = new RelayCommand<string>(obj =>
             { this.GoDetail(obj); });

@@ -21,9 +21,9 @@ namespace BrasaTra.ViewModel.MCO
             this.Service = new MCOService();
 
             // Getting the list of QUIClasseAge objects to convert into pie chart elements
-            List<QUIClasseAge> quiRepProtectLibList = Service.GetClasseAge();
+            List<QUIClasseAge> listClasseAge = Service.GetClasseAge();
 
-            ConvertQUIClasseAgePieChartElement(quiRepProtectLibList);
+            ConvertQUIClasseAgePieChartElement(listClasseAge);
 
             ChapoVM.UniteCompte = UniteCompteEnum.Patient;
         }

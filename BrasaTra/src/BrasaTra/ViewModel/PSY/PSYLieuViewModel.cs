@@ -186,7 +186,7 @@ namespace BrasaTra.ViewModel.PSY
             InitRegionTempsPartielAccordion();
             InitRegionAmbulatoire();
 
-            InitStatuJuridiqueAccordion();
+            InitStatutJuridiqueAccordion();
 
             ListAccordion.Add(SecteurFinancementVM);
             ListAccordion.Add(ModeEntreeVM);
@@ -372,7 +372,7 @@ namespace BrasaTra.ViewModel.PSY
             SecteurFinancementListVM.SourceDataDictionary = dict;
         }
 
-        private void InitStatuJuridiqueAccordion()
+        private void InitStatutJuridiqueAccordion()
         {
             StatutJuridiqueVM = new AccordionViewModel(this, "PSY");
             StatutJuridiqueVM.HeaderTitle = "Statut juridique - hospitalisation";

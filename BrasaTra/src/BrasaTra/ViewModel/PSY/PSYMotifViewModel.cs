@@ -127,20 +127,20 @@ namespace BrasaTra.ViewModel.PSY
 
         private Dictionary<UniteCompteEnum, ObservableCollection<CustomListViewElement>> ConvertListFromDiag(List<QUOIDiag> list)
         {
-            double maxJournee = list.Select(e => e.NbrJourneesActes.Courant).Sum();
+            double totalJourneesActes = list.Select(e => e.NbrJourneesActes.Courant).Sum();
             double maxPatient = list.Select(e => e.NbrPatients.Courant).Max();
-            ObservableCollection<CustomListViewElement> haha = new ObservableCollection<CustomListViewElement>();
-            ObservableCollection<CustomListViewElement> haha2 = new ObservableCollection<CustomListViewElement>();
+            ObservableCollection<CustomListViewElement> listJournees = new ObservableCollection<CustomListViewElement>();
+            ObservableCollection<CustomListViewElement> listPatients = new ObservableCollection<CustomListViewElement>();
             foreach (QUOIDiag diag in list)
             {
-                haha.Add(new CustomListViewElement()
+                listJournees.Add(new CustomListViewElement()
                 {
                     Libelle = diag.Diagnostic,
-                    Value = (diag.NbrJourneesActes.Courant / maxJournee),
+                    Value = (diag.NbrJourneesActes.Courant / totalJourneesActes),
                     Format = "{0:P1}",
-                    BarWidth = (diag.NbrJourneesActes.Courant / maxJournee) * (App.ScreenWidth * 0.75)
+                    BarWidth = (diag.NbrJourneesActes.Courant / totalJourneesActes) * (App.ScreenWidth * 0.75)
                 });
-                haha2.Add(new CustomListViewElement()
+                listPatients.Add(new CustomListViewElement()
                 {
                     Libelle = diag.Diagnostic,
                     Value = (diag.NbrPatients.Courant / 1000),
@@ -149,20 +149,20 @@ namespace BrasaTra.ViewModel.PSY
                 });
             }
             Dictionary<UniteCompteEnum, ObservableCollection<CustomListViewElement>> dico = new Dictionary<UniteCompteEnum, ObservableCollection<CustomListViewElement>>();
-            dico.Add(UniteCompteEnum.Journee, haha);
-            dico.Add(UniteCompteEnum.Acte, haha);
-            dico.Add(UniteCompteEnum.Patient, haha2);
-            dico.Add(UniteCompteEnum.Patient_PSYMotifAmbu, haha2);
+            dico.Add(UniteCompteEnum.Journee, listJournees);
+            dico.Add(UniteCompteEnum.Acte, listJournees);
+            dico.Add(UniteCompteEnum.Patient, listPatients);
+            dico.Add(UniteCompteEnum.Patient_PSYMotifAmbu, listPatients);
             if (DiagAmbuListVM != null && DiagHCVM != null)
             {
 
                 if (DiagHCVM.UniteCompte == UniteCompteEnum.Journee || DiagHCVM.UniteCompte == UniteCompteEnum.Acte)
                 {
-                    DiagAmbuListVM.ListSource = new ObservableCollection<CustomListViewElement>(haha);
+                    DiagAmbuListVM.ListSource = new ObservableCollection<CustomListViewElement>(listJournees);
                 }
                 else
                 {
-                    DiagAmbuListVM.ListSource = new ObservableCollection<CustomListViewElement>(haha2);
+                    DiagAmbuListVM.ListSource = new ObservableCollection<CustomListViewElement>(listPatients);
                 }
             }
 
@@ -187,18 +187,18 @@ namespace BrasaTra.ViewModel.PSY
         {
             double maxJournee = list.Select(e => e.NbrSejoursJournees.Courant).Max();
             double maxPatient = list.Select(e => e.NbrPatients.Courant).Max();
-            ObservableCollection<CustomListViewElement> haha = new ObservableCollection<CustomListViewElement>();
-            ObservableCollection<CustomListViewElement> haha2 = new ObservableCollection<CustomListViewElement>();
+            ObservableCollection<CustomListViewElement> listJournees = new ObservableCollection<CustomListViewElement>();
+            ObservableCollection<CustomListViewElement> listPatients = new ObservableCollection<CustomListViewElement>();
             foreach (QUOIHospitalisation diag in list)
             {
-                haha.Add(new CustomListViewElement()
+                listJournees.Add(new CustomListViewElement()
                 {
                     Libelle = diag.TypeHospitalisation,
                     Value = (diag.NbrSejoursJournees.Courant / 1000000) ,
                     Format = "{0:0.0}",
                     BarWidth = (diag.NbrSejoursJournees.Courant / maxJournee) * (App.ScreenWidth * 0.75)
                 }); 
-                haha2.Add(new CustomListViewElement()
+                listPatients.Add(new CustomListViewElement()
                 {
                     Libelle = diag.TypeHospitalisation,
                     Value = (diag.NbrPatients.Courant / 1000),
@@ -207,8 +207,8 @@ namespace BrasaTra.ViewModel.PSY
                 });
             }
             Dictionary<UniteCompteEnum, ObservableCollection<CustomListViewElement>> dico = new Dictionary<UniteCompteEnum, ObservableCollection<CustomListViewElement>>();
-            dico.Add(UniteCompteEnum.Journee, haha);
-            dico.Add(UniteCompteEnum.Patient, haha2);
+            dico.Add(UniteCompteEnum.Journee, listJournees);
+            dico.Add(UniteCompteEnum.Patient, listPatients);
 
             return dico;
         }

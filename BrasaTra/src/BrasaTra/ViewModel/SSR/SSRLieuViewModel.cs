@@ -170,9 +170,9 @@ namespace BrasaTra.ViewModel.SSR
             InitRegionsDataHCAccordion(regionsDataHC);
             InitRegionsDataHTPAccordion(regionDataHTP);
 
-            List<OUMode> OuParcoursHCList = service.GetModeEntree().ToList();
-            List<OUMode> OuParcoursHTPList = service.GetModeSortie().ToList();
-            ConvertOuParcoursPieChartElement(OuParcoursHCList, OuParcoursHTPList);
+            List<OUMode> modeEntreeList = service.GetModeEntree().ToList();
+            List<OUMode> modeSortieList = service.GetModeSortie().ToList();
+            ConvertOuParcoursPieChartElement(modeEntreeList, modeSortieList);
             AccordionEntreeChartVM.PieSeriesData = NbrEntreeSejours;
             AccordionSortieChartVM.PieSeriesData = NbrSortieSejours;
         }

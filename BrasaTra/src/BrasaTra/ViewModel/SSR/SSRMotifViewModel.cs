@@ -162,7 +162,7 @@ namespace BrasaTra.ViewModel.SSR
 
         private void InitCMHTPAccordion()
         {
-            List<QUOICM> listCMHC = service.GetCMHTP();
+            List<QUOICM> listCMHTP = service.GetCMHTP();
             this.CMHTPVM = new AccordionViewModel(this, "SSR")
             {
                 HeaderTitle = "Catégorie Majeure (CM) - hospitalisation à temps partiel",
@@ -173,7 +173,7 @@ namespace BrasaTra.ViewModel.SSR
                 InformationCommand = new RelayCommand(() => CMHCInformation())
             };
             this.CMHTPListVM = new CustomListViewModel(CMHTPVM);
-            this.CMHTPListVM.ConvertFromCM(listCMHC);
+            this.CMHTPListVM.ConvertFromCM(listCMHTP);
             this.CMHTPListVM.ItemSelectedCommand = new RelayCommand<string>((string obj) => GoDetailHTP(obj));
             this.ListAccordion.Add(CMHTPVM);
         }
@@ -182,11 +182,11 @@ namespace BrasaTra.ViewModel.SSR
         {
             if (code != null)
             {
-                CustomListViewElement selectedHc = CMHTPListVM.ListSource.Where(e => e.Code == code).FirstOrDefault();
+                CustomListViewElement selectedHtp = CMHTPListVM.ListSource.Where(e => e.Code == code).FirstOrDefault();
 
                 SSRDetailViewModel detailVM = new SSRDetailViewModel(TypeSSRDetail.HTP);
-                detailVM.Code = selectedHc.Code;
-                detailVM.Title = selectedHc.Libelle;
+                detailVM.Code = selectedHtp.Code;
+                detailVM.Title = selectedHtp.Libelle;
                 detailVM.Description = "Les 5 racines les plus fréquentes pour la catégorie majeure en nombre de journées.";
 
                 Application.Current.MainPage.Navigation.PushAsync(

@@ -44,14 +44,14 @@ namespace BrasaTra.ViewModel.TOUS
             }
 
         }
-        public AccordionViewModel StatuJuridiqueVM
+        public AccordionViewModel StatutJuridiqueVM
         {
 
             get => _statutJuridiqueVM;
             set
             {
                 _statutJuridiqueVM = value;
-                OnPropertyChanged(nameof(StatuJuridiqueVM));
+                OnPropertyChanged(nameof(StatutJuridiqueVM));
             }
 
         }
@@ -81,10 +81,10 @@ namespace BrasaTra.ViewModel.TOUS
             try
             {
                 service = new TOUSService();
-                InnitRegionAccordion();
-                InnitStatutJuridiqueAccordion();
+                InitRegionAccordion();
+                InitStatutJuridiqueAccordion();
                 ListAccordion.Add(RegionVM);
-                ListAccordion.Add(StatuJuridiqueVM);
+                ListAccordion.Add(StatutJuridiqueVM);
 
             }
             catch (Exception e)
@@ -92,7 +92,7 @@ namespace BrasaTra.ViewModel.TOUS
                 ErrorLogger.ErrorLogg(e);
             }
         }
-        private void InnitRegionAccordion()
+        private void InitRegionAccordion()
         {
             RegionVM = new AccordionViewModel(this,"TOUS");
             RegionVM.HeaderTitle = "Région du patient";
@@ -105,16 +105,16 @@ namespace BrasaTra.ViewModel.TOUS
             MapVM.LabelTauxRecoursBrut = "Taux d'hospitalisation";
 
         }
-        private void InnitStatutJuridiqueAccordion()
+        private void InitStatutJuridiqueAccordion()
         {
-            StatuJuridiqueVM = new AccordionViewModel(this, "TOUS")
+            StatutJuridiqueVM = new AccordionViewModel(this, "TOUS")
             {
                 HeaderTitle = "Statut juridique",
                 Subtitle = "Nombre de patients (en millions)",
                 UCIcon = StaticStyle.PatientButton.ImageOn,
                 UniteCompte = UniteCompteEnum.Patient
             };
-            StatutListVM = new CustomListViewModel(StatuJuridiqueVM);
+            StatutListVM = new CustomListViewModel(StatutJuridiqueVM);
             StatutListVM.SourceDataDictionary = ConvertDataToDictionary(service.GetStatutJuridique());
         }
         private Dictionary<UniteCompteEnum, ObservableCollection<CustomListViewElement>> ConvertDataToDictionary(List<OUStatutJuridique> list)

@@ -10,7 +10,7 @@ namespace BrasaTra.View.Pages.TOUS
         {
             Content = Layouts.TabContent(
                 Layouts.Accordion("RegionVM", new Map().BindContext("Parent.MapVM")),
-                Layouts.Accordion("StatuJuridiqueVM", new AlternativeListview().BindContext("Parent.StatutListVM")));
+                Layouts.Accordion("StatutJuridiqueVM", new AlternativeListview().BindContext("Parent.StatutListVM")));
             BindingContextChanged += (sender, e) => Layouts.ShowChapo(BindingContext);
         }
     }
