@@ -44,7 +44,7 @@ namespace BrasaTra.View.Composant
             if (vm != null && InformationIcon.GestureRecognizers.Count == 0)
             {
                 var informationTap = new TapGestureRecognizer();
-                informationTap.BindingContext = BindingContext as AccordionViewModel;
+                informationTap.BindingContext = vm;
                 informationTap.SetBinding(TapGestureRecognizer.CommandProperty, "InformationCommand");
                 InformationIcon.GestureRecognizers.Add(informationTap);
             }
@@ -54,25 +54,25 @@ namespace BrasaTra.View.Composant
                 Children.Remove(AccordionContent);
             }
         }
-        bool isAccordionDesapeared = false;
-        bool IsAccodionDesapeared
+        bool isAccordionDisappeared = false;
+        bool IsAccordionDisappeared
         {
-            get => isAccordionDesapeared;
+            get => isAccordionDisappeared;
             set
             {
-                isAccordionDesapeared = value;
-                this.OnPropertyChanged("IsAccodionDesapeared");
+                isAccordionDisappeared = value;
+                this.OnPropertyChanged("IsAccordionDisappeared");
             }
         }
         protected override void OnPropertyChanged(string propertyName = null)
         {
             base.OnPropertyChanged(propertyName);
-            if (propertyName == "IsAccodionDesapeared")
+            if (propertyName == "IsAccordionDisappeared")
             {
                 Children.Remove(AccordionContent);
             }
         }
-        public void UpdateAccording(bool isShow)
+        public void UpdateAccordion(bool isShow)
         {
             if (!isShow)
             {
@@ -85,7 +85,7 @@ namespace BrasaTra.View.Composant
         public void Tap_Tapped(object sender, EventArgs e)
         {
             vm.IsContentVisible = !vm.IsContentVisible;
-            UpdateAccording(vm.IsContentVisible);
+            UpdateAccordion(vm.IsContentVisible);
         }
 
     }

@@ -37,13 +37,13 @@ namespace BrasaTra.View.Composant
 
                 foreach (CustomListViewElement item in ItemSource)
                 {
-                    GetRow(item);
+                    AddRow(item);
                 }
             }
            
         }
 
-        void GetRow(CustomListViewElement item)
+        void AddRow(CustomListViewElement item)
         {
 
             var grid = new Grid() { RowSpacing = 5, Margin = 5};

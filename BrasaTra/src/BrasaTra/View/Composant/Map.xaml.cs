@@ -83,9 +83,9 @@ namespace BrasaTra.View.Composant
 		}
 
 		//*************************Item selectionné
-		public void ItemSelected(Object sender)
+		public void ItemSelected(Object selectedItem)
 		{
-			reg = sender as RegionData;
+			reg = selectedItem as RegionData;
 			foreach (var im in _listImg) {
 				im.SelectedImage.IsVisible = false;
 				im.DefaultImage.IsVisible = true;

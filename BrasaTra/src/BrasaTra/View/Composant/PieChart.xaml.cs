@@ -169,7 +169,7 @@ namespace BrasaTra.View.Composant
 
         private Label GetLabel(string property, Style style, string format = null)
         {
-            var label = new Label { TextColor = Color.FromRgb(95, 88, 112) };
+            var label = new Label { TextColor = ColorsUtilities.GetColor(ColorTheme.Aubergine) };
             label.HorizontalOptions = LayoutOptions.Center;
             label.Style = style;
             label.SetBinding(Label.TextProperty, new Binding(property, BindingMode.Default, null, null, format));
@@ -217,22 +217,22 @@ namespace BrasaTra.View.Composant
 
         private void MoveTooltip(int index)
         {
-            var max = ChartPie.Width / 4d;
+            var offsetY = ChartPie.Width / 4d;
 
             var angle = ((_vm.PieSeriesData.Take(index).Sum(d => d.Value) + _vm.PieSeriesData[index].Value / 2) / _vm.PieSeriesData.Sum(d => d.Value)) * 100.0;
             if (angle > 25 && angle < 75)
             {
-                max *= -1;
+                offsetY *= -1;
             }
-            tooltip.TranslationY = max;
+            tooltip.TranslationY = offsetY;
         }
 
         private static Button CreateButton(string text, Style style, EventHandler h)
         {
-            var resumeButton = new Button { Text = text };
-            resumeButton.Style = style;
-            resumeButton.Clicked += h;
-            return resumeButton;
+            var button = new Button { Text = text };
+            button.Style = style;
+            button.Clicked += h;
+            return button;
         }
     }
 }

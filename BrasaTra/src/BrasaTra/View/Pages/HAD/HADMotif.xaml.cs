@@ -37,12 +37,12 @@ namespace BrasaTra.View.Pages.HAD
             if (BindingContext != null)
             {
                 var vm = BindingContext as HADMotifViewModel;
-                var vms = vm.ListAccordion.
+                var accordion = vm.ListAccordion.
                     Where(a => a.IsContentVisible).
                     FirstOrDefault();
-                vm.ChapoVM.UniteCompte = (vms == null ?
+                vm.ChapoVM.UniteCompte = (accordion == null ?
                     vm.ChapoVM.ChapoValue.First().Key :
-                    vms.UniteCompte);
+                    accordion.UniteCompte);
 
             }
         }

@@ -94,7 +94,7 @@ namespace BrasaTra.View.Pages.HAD
                 vm.PropertyChanged += Vm_PropertyChanged;
 
                 StackContent.Children.Clear();
-                isSelected((BindingContext as ViewModel.HAD.HADViewModel).TabBarStatut);
+                isSelected(vm.TabBarStatut);
 
             }
             catch (Exception e)

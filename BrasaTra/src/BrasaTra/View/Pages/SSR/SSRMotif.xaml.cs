@@ -12,10 +12,10 @@ namespace BrasaTra.View.Pages.SSR
 		{
             InitializeComponent ();
             HospitalisationToggle.SetBinding(BrasaTra.View.Composant.ToggleButton.ButtonProperty, new Binding("HospitalisationToggle"));
-            BindingContextChanged += HospitalisationToggle_BindingContextChanged;
+            BindingContextChanged += SSRMotif_BindingContextChanged;
         }
 
-        private void HospitalisationToggle_BindingContextChanged(object sender, EventArgs e)
+        private void SSRMotif_BindingContextChanged(object sender, EventArgs e)
         {
             if (this.BindingContext != null)
             {
