@@ -19,7 +19,7 @@ namespace BrasaTra.Service
             GetModeSortie();
             GetRegionHC();
             GetRegionHTP();
-            GetSecteurFinnancement();
+            GetSecteurFinancement();
             GetStatutJuridique();
             GetClasseAge();
             GetCMHC();
@@ -50,7 +50,7 @@ namespace BrasaTra.Service
             return ssr.GetRegionHTP();
         }
 
-        public List<OUSecteurFinancement> GetSecteurFinnancement()
+        public List<OUSecteurFinancement> GetSecteurFinancement()
         {
             return ssr.GetSecteurFinancement();
         }

@@ -95,7 +95,7 @@ namespace BrasaTra.Utilities
             }
         }
 
-        public static List<Color> GetDefaulListcolor()
+        public static List<Color> GetDefaultListColor()
         {
             List<Color> s = new List<Color>();
             s.Add(Xamarin.Forms.Color.FromHex("#E8FAFE"));

@@ -11,7 +11,7 @@ namespace BrasaTra.Service.Concrete
         List<OUMode> ListModeSortie;
         List<OURegion> ListRegionHC;
         List<OURegion> ListRegionHTP;
-        List<OUSecteurFinancement> ListSecteurFinnancement;
+        List<OUSecteurFinancement> ListSecteurFinancement;
         List<OUStatutJuridique> ListStatutJuridique;
         List<QUIClasseAge> ListClasseAge;
         List<QUOICM> ListCMHC;
@@ -102,11 +102,11 @@ namespace BrasaTra.Service.Concrete
 
         public List<OUSecteurFinancement> GetSecteurFinancement()
         {
-            if (ListSecteurFinnancement == null)
+            if (ListSecteurFinancement == null)
             {
-                ListSecteurFinnancement = CsvConvert.GetOUSecteurFinancementFromCSV("BrasaTra.Service.Data.SSR.SSR_OuSecteurFinancement.csv");
+                ListSecteurFinancement = CsvConvert.GetOUSecteurFinancementFromCSV("BrasaTra.Service.Data.SSR.SSR_OuSecteurFinancement.csv");
             }
-            return ListSecteurFinnancement;
+            return ListSecteurFinancement;
         }
 
         public List<OUStatutJuridique> GetStatutJuridique()

@@ -16,20 +16,20 @@ namespace BrasaTra.Service.Helper
         {
             try
             {
-                double tmpDouble;
-                double tmpDoubleCurrent;
+                double courant;
+                double prec;
 
-                string PrecPrefix = _prefix + "Courant";
-                string CurrPrefix = _prefix + "Prec";
+                string courantColumn = _prefix + "Courant";
+                string precColumn = _prefix + "Prec";
 
                 var myTmp = new BaseValueStructure();
 
                 string tmpString = string.Empty;
-                _csv.TryGetField<string>(PrecPrefix, out tmpString);
-                myTmp.Courant = Double.TryParse(tmpString.Replace(" ", ""), NumberStyles.AllowThousands | NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out tmpDouble) ? tmpDouble : -1;
+                _csv.TryGetField<string>(courantColumn, out tmpString);
+                myTmp.Courant = Double.TryParse(tmpString.Replace(" ", ""), NumberStyles.AllowThousands | NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out courant) ? courant : -1;
 
-                _csv.TryGetField<string>(CurrPrefix, out tmpString);
-                myTmp.Prec = Double.TryParse(tmpString.Replace(" ", ""), NumberStyles.AllowThousands | NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out tmpDoubleCurrent) ? tmpDoubleCurrent : -1;
+                _csv.TryGetField<string>(precColumn, out tmpString);
+                myTmp.Prec = Double.TryParse(tmpString.Replace(" ", ""), NumberStyles.AllowThousands | NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out prec) ? prec : -1;
                 return myTmp;
             }
             catch (Exception ex)
@@ -309,7 +309,7 @@ namespace BrasaTra.Service.Helper
                 while (csv.Read())
                 {
                     ClasseAgeEnum classDAge = ClasseAgeConverter.ConvertFromString(csv.GetField<string>(0));
-                    List<IKClasseAgeStruct> IKPrec = new List<IKClasseAgeStruct>();
+                    List<IKClasseAgeStruct> listValue = new List<IKClasseAgeStruct>();
                     for (int i = 1; i < 10; i += 2)
                     {
                         string fourchette = csv.Context.HeaderRecord[i].Replace("Courant", "");
@@ -319,17 +319,13 @@ namespace BrasaTra.Service.Helper
                         csv.TryGetField<double>(i, out Courant);
                         csv.TryGetField<double>(i+1, out Prec);
 
-                        IKClasseAgeStruct tmpIKPrec = new IKClasseAgeStruct() { fourchette = fourchette, value = new BaseValueStructure() { Courant = Courant, Prec = Prec } };
-
-                        IKPrec.Add(tmpIKPrec);
+                        listValue.Add(new IKClasseAgeStruct() { fourchette = fourchette, value = new BaseValueStructure() { Courant = Courant, Prec = Prec } });
                     }
-                    var myTmpEntity = new QUOIIKClasseAge()
+                    collection.Add(new QUOIIKClasseAge()
                     {
                         ClasseDAge = classDAge,
-                        ListValue = IKPrec
-                    };
-
-                    collection.Add(myTmpEntity);
+                        ListValue = listValue
+                    });
                 }
                 return collection;
             }

@@ -211,7 +211,7 @@ namespace BrasaTra.ViewModel.Composant
                     });
             }
 
-            ColorModel = ColorsUtilities.GetDefaulListcolor();
+            ColorModel = ColorsUtilities.GetDefaultListColor();
         }
 
         public void ConvertFromParcours(List<OUMode> collection)
@@ -230,7 +230,7 @@ namespace BrasaTra.ViewModel.Composant
                 });
             }
 
-            ColorModel = ColorsUtilities.GetDefaulListcolor();
+            ColorModel = ColorsUtilities.GetDefaultListColor();
         }
     }
 }

@@ -164,7 +164,7 @@ namespace BrasaTra.ViewModel.HAD
 			ListAccordion.Add(ModeSortieVM);
 			ModeSortieChartVM = new PieChartViewModel(ModeSortieVM);
 			ModeSortieChartVM.PieSeriesData = new ObservableCollection<PieChartElement>(ConvertModeToPieElement(service.GetModeSortie()));
-			ModeSortieChartVM.ColorModel = ColorsUtilities.GetDefaulListcolor();
+			ModeSortieChartVM.ColorModel = ColorsUtilities.GetDefaultListColor();
 		}
 
 		private void InitializeModeEntree()
@@ -183,7 +183,7 @@ namespace BrasaTra.ViewModel.HAD
 			ListAccordion.Add(ModeEntreeVM);
 			ModeEntreeChartVM = new PieChartViewModel(ModeEntreeVM);
 			ModeEntreeChartVM.PieSeriesData = new ObservableCollection<PieChartElement>(ConvertModeToPieElement(service.GetModeEntree()));
-			ModeEntreeChartVM.ColorModel = ColorsUtilities.GetDefaulListcolor();
+			ModeEntreeChartVM.ColorModel = ColorsUtilities.GetDefaultListColor();
 		}
 
 		private List<PieChartElement> ConvertModeToPieElement(List<OUMode> list)

@@ -194,7 +194,7 @@ namespace BrasaTra.ViewModel.SSR
                 }
             }
 
-            AccordionEntreeChartVM.ColorModel = ColorsUtilities.GetDefaulListcolor();
+            AccordionEntreeChartVM.ColorModel = ColorsUtilities.GetDefaultListColor();
             
             foreach (OUMode ou in listOUParcoursSortie)
             {
@@ -208,7 +208,7 @@ namespace BrasaTra.ViewModel.SSR
                 }
 
             }
-            AccordionSortieChartVM.ColorModel = ColorsUtilities.GetDefaulListcolor();
+            AccordionSortieChartVM.ColorModel = ColorsUtilities.GetDefaultListColor();
 
         }
 
@@ -308,7 +308,7 @@ namespace BrasaTra.ViewModel.SSR
             InitSecteurFinancementToggleButton();
 
             SecteurFinancementListVM = new CustomListViewModel(AccordionSecteurFinancementVM);
-            SecteurFinancementListVM.SourceDataDictionary = ConvertOuSecteurFinancement(service.GetSecteurFinnancement().ToList());
+            SecteurFinancementListVM.SourceDataDictionary = ConvertOuSecteurFinancement(service.GetSecteurFinancement().ToList());
         }
         private void InitSecteurFinancementToggleButton()
         {
