@@ -1,7 +1,6 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Android.Graphics;
-using Android.Widget;
 
 [assembly: ExportRenderer(typeof(BrasaTra.View.Composant.CustomLabel), typeof(BrasaTra.Droid.CustomLabelRenderer))]
 
@@ -12,7 +11,7 @@ namespace BrasaTra.Droid
         protected override void OnElementChanged(ElementChangedEventArgs<Label> e)
         {
             base.OnElementChanged(e);
-            var textView = Control as TextView;
+            var textView = Control;
             Typeface font;
             if (e.NewElement.FontAttributes == (FontAttributes.Bold))
             {
@@ -36,7 +35,7 @@ namespace BrasaTra.Droid
         protected override void OnElementChanged(ElementChangedEventArgs<Label> e)
         {
             base.OnElementChanged(e);
-            var textView = Control as TextView;
+            var textView = Control;
             Typeface font;
             if (e.NewElement.FontAttributes == (FontAttributes.Bold))
             {

@@ -11,8 +11,7 @@ namespace BrasaTra.Droid
         protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
-            Intent startIntent = new Intent(this, typeof(MainActivity));
-            StartActivity(startIntent);
+            StartActivity(new Intent(this, typeof(MainActivity)));
         }
     }
 }
