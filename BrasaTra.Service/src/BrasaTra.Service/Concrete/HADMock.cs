@@ -86,7 +86,7 @@ namespace BrasaTra.Service.Concrete
 	NbrSejourJourneesPatientsActes = new BaseValueStructure { Courant = 1522000
 }
 });
-                ListOURegion.Add(new OURegion { Region = RegionEnum.NPdeCP,
+                ListOURegion.Add(new OURegion { Region = RegionEnum.IDF,
 	TauxBrut = new BaseValueStructure { Courant = 191.53 },
 	TauxStandardise = new BaseValueStructure { Courant = 184.53 },
 	NbrSejourJourneesPatientsActes = new BaseValueStructure { Courant = 965000
