@@ -41,6 +41,7 @@ namespace BrasaTra.Tests
                 "Taux de recours : 84", "Nombre de journées :", "5 600 000");
             Toucher("Réunion");
             Affiche("La Réunion", "Taux de recours : 130", "Taux standardisé : 158", "187 000");
+            Assert.Equal("187 000", vm.RegionMapVM.NbrSejour);
             Ouvrir(vm.StatutJuridiqueVM);
             Toucher("Statut juridique>nbre_etablissements");
             Affiche("288 établissements en France", "Nombre d'établissements", "Privé à but non lucratif", "128");

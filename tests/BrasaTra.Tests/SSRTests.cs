@@ -1,3 +1,4 @@
+using System.Linq;
 using BrasaTra.ViewModel.SSR;
 using Xunit;
 
@@ -48,6 +49,7 @@ namespace BrasaTra.Tests
             SSRMotifViewModel vm = App.Locator.SSRMotif;
             Ouvrir(vm.CMHCVM);
             Affiche("Les 10 catégories majeures les plus fréquentes en nombre de journées", "08 Affections et traumatismes du système ostéoarticulaire", "27,9 %");
+            Assert.Equal(App.ScreenWidth * 0.75, vm.CMHCListVM.ListSource.Max(e => e.BarWidth), 6);
             Ouvrir(vm.CMHTPVM);
             Affiche("31,5 %", "09 Affections de la peau, des tissus sous-cutanés et des seins");
             Ouvrir(vm.HospitalisationVM);
@@ -64,6 +66,13 @@ namespace BrasaTra.Tests
             Ouvrir(App.Locator.SSRMotif.CMHCVM);
             Toucher("08 Affections");
             Affiche("== Affections et traumatismes du système ostéoarticulaire ==", "Les 5 racines les plus fréquentes", "0803 Fractures de la hanche et du fémur", "21,5 %");
+            var detail = (SSRDetailViewModel)Phone.Phone.CurrentPage.BindingContext;
+            detail.Code = "01";
+            Ecran = Telephone.Screen();
+            Affiche("0104 Accidents vasculaires cérébraux avec hémiplégie");
+            detail.Code = "16";
+            Ecran = Telephone.Screen();
+            Assert.DoesNotContain("0104", Ecran);
             Toucher("back", "16 Affections");
             Assert.Equal(2, Ecran.Split('\n').Length);
             Toucher("back");

@@ -75,8 +75,7 @@ namespace BrasaTra.ViewModel
                 {
                     return ServiceLocator.Current.GetInstance<MCOViewModel>();
                 }
-                catch (Exception) { }
-                return null;
+                catch (Exception) { throw; }
             }
 
 
@@ -111,8 +110,7 @@ namespace BrasaTra.ViewModel
                 {
                     return ServiceLocator.Current.GetInstance<MCODetailViewModel>();
                 }
-                catch (Exception) { }
-                return null;
+                catch (Exception) { throw; }
             }
 
         }

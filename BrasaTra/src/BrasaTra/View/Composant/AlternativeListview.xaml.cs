@@ -33,6 +33,8 @@ namespace BrasaTra.View.Composant
 
             if (e.PropertyName == "ItemSourceProperty" && ItemSource != null)
             {
+                ItemSource.CollectionChanged -= ItemSource_CollectionChanged;
+                ItemSource.CollectionChanged += ItemSource_CollectionChanged;
                 Children.Clear();
 
                 foreach (CustomListViewElement item in ItemSource)
@@ -41,6 +43,11 @@ namespace BrasaTra.View.Composant
                 }
             }
            
+        }
+
+        void ItemSource_CollectionChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
+        {
+            AlternativeListview_PropertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs("ItemSourceProperty"));
         }
 
         void AddRow(CustomListViewElement item)

@@ -106,7 +106,7 @@ namespace BrasaTra.ViewModel.Composant
                     Code = entity.CMCode,
                     Libelle = entity.CMLibelle,
                     Value = entity.PartJournees.Courant, 
-                    BarWidth = entity.PartJournees.Courant * (App.ScreenWidth*0.75),
+                    BarWidth = (entity.PartJournees.Courant / max) * (App.ScreenWidth*0.75),
                     Format = "{0:P1}"
                 });
             }

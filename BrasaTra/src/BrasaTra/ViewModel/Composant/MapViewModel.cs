@@ -4,6 +4,7 @@ namespace BrasaTra.ViewModel.Composant
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
+    using System.Globalization;
     using System.Windows.Input;
     using Xamarin.Forms;
     using BrasaTra.Utilities;
@@ -177,7 +178,7 @@ namespace BrasaTra.ViewModel.Composant
             this.NomRegion = reg.NomRegion;
             this.RecoursBrut = String.Format("{0:N0}", reg.TauxBrut);
             this.RecoursStandardise  = String.Format("{0:N0}", reg.TauxStandardise);
-            this.NbrSejour = String.Format("{0:### ### ###}", reg.NbSejours);
+            this.NbrSejour = String.Format(new NumberFormatInfo { NumberGroupSeparator = " " }, "{0:#,0}", reg.NbSejours);
 
             switch(this.Parent.UniteCompte)
             {

@@ -76,7 +76,7 @@ namespace BrasaTra.ViewModel.HAD
 			set
 			{
 				_statutJuridique = value;
-				OnPropertyChanged("StatutJuridique");
+				OnPropertyChanged("StatutJuridiqueVM");
 			}
 		}
 		private AccordionViewModel _statutJuridique;
@@ -87,7 +87,7 @@ namespace BrasaTra.ViewModel.HAD
 			set
 			{
 				_modeEntree = value;
-				OnPropertyChanged("ModeEntree");
+				OnPropertyChanged("ModeEntreeVM");
 			}
 		}
 		private AccordionViewModel _modeEntree;
@@ -98,7 +98,7 @@ namespace BrasaTra.ViewModel.HAD
 			set
 			{
 				_modeSortie = value;
-				OnPropertyChanged("ModeSortie");
+				OnPropertyChanged("ModeSortieVM");
 			}
 		}
 		private AccordionViewModel _modeSortie;

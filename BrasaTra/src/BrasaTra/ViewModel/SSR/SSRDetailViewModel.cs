@@ -57,7 +57,10 @@ namespace BrasaTra.ViewModel.SSR
             List<QUOIRacinesH> liste = Repartition.Where(e => e.CMCode == Code).ToList();
 
             if (liste.Count() == 0)
+            {
+                LVM?.ListSource.Clear();
                 return;
+            }
 
             if (LVM == null)
                 LVM = new CustomListViewModel();
